@@ -1,0 +1,117 @@
+namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
+{
+    /// <summary>
+    /// Scoreboard calls refer to objectives, teams and entries by their string names; no handles
+    /// are involved.
+    /// </summary>
+    public interface IScoreboardImports
+    {
+        /// <summary>
+        /// TeamSettings is passed whole, and all its fields are sent on each CreateTeam or
+        /// UpdateTeam call. This means UpdateTeam must be given every setting, not just the ones
+        /// that changed.
+        /// </summary>
+        public struct TeamSettings
+        {
+            public ITextImports.TextComponent displayName;
+            public bool friendlyFire;
+            public bool seeFriendlyInvisibles;
+            public IScoreboardImports.NametagVisibility nametagVisibility;
+            public IScoreboardImports.CollisionRule collisionRule;
+            public ICommonImports.NamedColor color;
+            public ITextImports.TextComponent prefix;
+            public ITextImports.TextComponent suffix;
+            public TeamSettings(ITextImports.TextComponent displayName, bool friendlyFire, bool seeFriendlyInvisibles, IScoreboardImports.NametagVisibility nametagVisibility, IScoreboardImports.CollisionRule collisionRule, ICommonImports.NamedColor color, ITextImports.TextComponent prefix, ITextImports.TextComponent suffix) => throw null;
+        }
+        
+        /// <summary>
+        /// A Scoreboard is a host resource handle obtained from World.GetScoreboard, and it should
+        /// be disposed when finished.
+        /// </summary>
+        public class Scoreboard : System.IDisposable
+        {
+            
+            public readonly record struct THandle(int Handle);
+            
+            public void Dispose() => throw null;
+            
+            protected virtual void Dispose(bool disposing) => throw null;
+            
+            public void AddObjective(string name, ITextImports.TextComponent displayName, IScoreboardImports.RenderType renderType) => throw null;
+            
+            public void RemoveObjective(string name) => throw null;
+            
+            /// <summary>
+            /// objectiveName names the objective to show in the slot, matching the name passed to
+            /// AddObjective.
+            /// </summary>
+            public void SetDisplaySlot(IScoreboardImports.DisplaySlot slot, string objectiveName) => throw null;
+            
+            /// <summary>
+            /// entityName is a plain string key, so it need not be a player name.
+            /// </summary>
+            public void UpdateScore(string entityName, string objectiveName, int value) => throw null;
+            
+            public void RemoveScore(string entityName, string objectiveName) => throw null;
+            
+            public void CreateTeam(string name, IScoreboardImports.TeamSettings settings) => throw null;
+            
+            public void RemoveTeam(string name) => throw null;
+            
+            public void UpdateTeam(string name, IScoreboardImports.TeamSettings settings) => throw null;
+            
+            public void AddPlayerToTeam(string teamName, string playerName) => throw null;
+            
+            public void RemovePlayerFromTeam(string teamName, string playerName) => throw null;
+        }
+        
+        public enum CollisionRule : int
+        {
+            ALWAYS = 0,
+            NEVER = 1,
+            PUSH_OTHER_TEAMS = 2,
+            PUSH_OWN_TEAM = 3,
+        }
+        
+        /// <summary>
+        /// The enum is an int on the wire, and values 3 to 18 are the per-team-color sidebars. The
+        /// 16 entries cover 3 through 18 in order.
+        /// </summary>
+        public enum DisplaySlot : int
+        {
+            PLAYER_LIST = 0,
+            SIDEBAR = 1,
+            BELOW_NAME = 2,
+            SIDEBAR_TEAM_BLACK = 3,
+            SIDEBAR_TEAM_DARK_BLUE = 4,
+            SIDEBAR_TEAM_DARK_GREEN = 5,
+            SIDEBAR_TEAM_DARK_AQUA = 6,
+            SIDEBAR_TEAM_DARK_RED = 7,
+            SIDEBAR_TEAM_DARK_PURPLE = 8,
+            SIDEBAR_TEAM_GOLD = 9,
+            SIDEBAR_TEAM_GRAY = 10,
+            SIDEBAR_TEAM_DARK_GRAY = 11,
+            SIDEBAR_TEAM_BLUE = 12,
+            SIDEBAR_TEAM_GREEN = 13,
+            SIDEBAR_TEAM_AQUA = 14,
+            SIDEBAR_TEAM_RED = 15,
+            SIDEBAR_TEAM_LIGHT_PURPLE = 16,
+            SIDEBAR_TEAM_YELLOW = 17,
+            SIDEBAR_TEAM_WHITE = 18,
+        }
+        
+        public enum NametagVisibility : int
+        {
+            ALWAYS = 0,
+            NEVER = 1,
+            HIDE_FOR_OTHER_TEAMS = 2,
+            HIDE_FOR_OWN_TEAM = 3,
+        }
+        
+        public enum RenderType : int
+        {
+            INTEGER = 0,
+            HEARTS = 1,
+        }
+    }
+}
