@@ -1510,6 +1510,9 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       [global::System.Runtime.InteropServices.DllImport("wit-pumpkin%2Eplugin%2Ev0%2E1%2E0", EntryPoint = "wit_plugin_v0%2E1%2E0_command_consumed-args_drop", CharSet = global::System.Runtime.InteropServices.CharSet.Unicode, ExactSpelling = true)]
       internal static extern  void wasmImportResourceDrop(int p0);
       
+      [global::System.Runtime.InteropServices.DllImport("pumpkin:plugin/command@0.1.0", EntryPoint = "[resource-drop]consumed-args"), global::System.Runtime.InteropServices.WasmImportLinkage]
+      internal static extern void WasmImportDropResource(int p0);
+      
       /// <summary>
       /// Get an argument by key name
       /// </summary>
@@ -1530,8 +1533,8 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
         var utf8_key = System.Text.Encoding.UTF8.GetBytes((key));
         // Pinned so the garbage collector cannot move the buffer while the host reads it.
         fixed (byte* ptr_key = utf8_key) {
-          var result = wasmImportGetValue(this.Handle, (byte*) (ptr_key), (nint) (utf8_key.Length), retptr);
-          var result_ = ConsumedArgsInterop.LiftCommandArg((int) (result), retptr);
+          CommandImportsInterop.ConsumedArgs.GetValueWasmInterop.wasmImportGetValue(this.Handle, (IntPtr) (ptr_key), utf8_key.Length, (IntPtr) retptr);
+          var result_ = ConsumedArgsInterop.LiftCommandArg(retptr);
           // Keeps this wrapper reachable until the call finishes, so a finalizer cannot release
           // the handle mid-call.
           GC.KeepAlive(this);
@@ -1545,7 +1548,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// </summary>
       protected virtual void Dispose(bool disposing) {
         if (disposing && Handle != 0) {
-          wasmImportResourceDrop(Handle);
+          WasmImportDropResource(Handle);
           Handle = 0;
         }
       }
@@ -1575,6 +1578,9 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       [global::System.Runtime.InteropServices.DllImport("wit-pumpkin%2Eplugin%2Ev0%2E1%2E0", EntryPoint = "wit_plugin_v0%2E1%2E0_command_command-sender_drop", CharSet = global::System.Runtime.InteropServices.CharSet.Unicode, ExactSpelling = true)]
       internal static extern  void wasmImportResourceDrop(int p0);
       
+      [global::System.Runtime.InteropServices.DllImport("pumpkin:plugin/command@0.1.0", EntryPoint = "[resource-drop]command-sender"), global::System.Runtime.InteropServices.WasmImportLinkage]
+      internal static extern void WasmImportDropResource(int p0);
+      
       /// <summary>
       /// Get the sender type
       /// </summary>
@@ -1582,9 +1588,10 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       internal static extern  int wasmImportGetCommandSenderType(int p0);
       
       
-      public ICommandImports.CommandSenderType GetCommandSenderType() {
-        var ret = wasmImportGetCommandSenderType(this.Handle);
-        var ret1 = CommandSenderInterop.LiftCommandSenderType((int) (ret));
+      public unsafe ICommandImports.CommandSenderType GetCommandSenderType() {
+        var ret = default(CommandSenderInterop.ReturnArea);
+        CommandImportsInterop.CommandSender.GetCommandSenderTypeWasmInterop.wasmImportGetCommandSenderType(this.Handle, (IntPtr) (&ret));
+        var ret1 = CommandSenderInterop.LiftCommandSenderType((byte*) &ret);
         GC.KeepAlive(this);
         return ret1;
       }
@@ -1602,7 +1609,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// still owns and disposes it.
       /// </summary>
       public void SendMessage(ITextImports.TextComponent text) {
-        wasmImportSendMessage(this.Handle, text.Handle);
+        CommandImportsInterop.CommandSender.SendMessageWasmInterop.wasmImportSendMessage(this.Handle, text.Handle);
         GC.KeepAlive(text);
         GC.KeepAlive(this);
       }
@@ -1616,7 +1623,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       
       
       public void SetSuccessCount(int count) {
-        wasmImportSetSuccessCount(this.Handle, (int) (count));
+        CommandImportsInterop.CommandSender.SetSuccessCountWasmInterop.wasmImportSetSuccessCount(this.Handle, (int) (count));
         GC.KeepAlive(this);
       }
       
@@ -1629,7 +1636,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       
       
       public bool IsPlayer() {
-        var ret = wasmImportIsPlayer(this.Handle);
+        var ret = CommandImportsInterop.CommandSender.IsPlayerWasmInterop.wasmImportIsPlayer(this.Handle);
         GC.KeepAlive(this);
         // The host returns 0 for false and any non-zero value for true.
         return ret != 0;
@@ -1644,7 +1651,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       
       
       public bool IsConsole() {
-        var ret = wasmImportIsConsole(this.Handle);
+        var ret = CommandImportsInterop.CommandSender.IsConsoleWasmInterop.wasmImportIsConsole(this.Handle);
         GC.KeepAlive(this);
         return ret != 0;
       }
@@ -1661,10 +1668,13 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// <summary>
       /// Player is passed as handled resource
       /// </summary>
-      public IPlayerImports.Player AsPlayer() {
+      public unsafe IPlayerImports.Player AsPlayer() {
         // A new Player wrapper is made from whatever handle comes back; there is no check here for
         // a non-player sender, so call IsPlayer first.
-        var ret = wasmImportAsPlayer(this.Handle);
+        // Return area: the option's flag byte at 0, the player handle at 4 (left 0 when absent).
+        var retArea = stackalloc int[2];
+        CommandImportsInterop.CommandSender.AsPlayerWasmInterop.wasmImportAsPlayer(this.Handle, (IntPtr) retArea);
+        var ret = retArea[1];
         var ret1 = new IPlayerImports.Player(new IPlayerImports.Player.THandle(ret));
         GC.KeepAlive(this);
         return ret1;
@@ -1682,7 +1692,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// Cast to the enum without range checking.
       /// </summary>
       public ICommandImports.PermissionLevel PermissionLevel() {
-        var ret = wasmImportPermissionLevel(this.Handle);
+        var ret = CommandImportsInterop.CommandSender.PermissionLevelWasmInterop.wasmImportPermissionLevel(this.Handle);
         GC.KeepAlive(this);
         return (ICommandImports.PermissionLevel) ret;
       }
@@ -1696,7 +1706,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       
       
       public bool HasPermissionLevel(ICommandImports.PermissionLevel level) {
-        var ret = wasmImportHasPermissionLevel(this.Handle, (int) level);
+        var ret = CommandImportsInterop.CommandSender.HasPermissionLevelWasmInterop.wasmImportHasPermissionLevel(this.Handle, (int) level);
         GC.KeepAlive(this);
         return ret != 0;
       }
@@ -1715,7 +1725,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// </summary>
       public unsafe bool HasPermission(IServerImports.Server server, string node) {
         var utf8_node = System.Text.Encoding.UTF8.GetBytes((node));
-        fixed (byte* ptr_node = utf8_node) {var result = wasmImportHasPermission(this.Handle, (int) server.Handle, (byte*) (ptr_node), (nint) (utf8_node.Length));
+        fixed (byte* ptr_node = utf8_node) {var result = CommandImportsInterop.CommandSender.HasPermissionWasmInterop.wasmImportHasPermission(this.Handle, (int) server.Handle, (IntPtr) (ptr_node), utf8_node.Length);
           var ret = result;
           GC.KeepAlive(server);
           GC.KeepAlive(this);
@@ -1735,7 +1745,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
         // aligned to 8.
         var retArea = stackalloc ulong[4];
         byte* retptr = (byte*) retArea;
-        wasmImportPosition(this.Handle, retptr);
+        CommandImportsInterop.CommandSender.PositionWasmInterop.wasmImportPosition(this.Handle, (IntPtr) retptr);
         GC.KeepAlive(this);
         // A zero flag means the sender has no position, such as the console, and the doubles are
         // not read.
@@ -1755,9 +1765,11 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// <summary>
       /// World is passed as handled resource
       /// </summary>
-      public IWorldImports.World World() {
+      public unsafe IWorldImports.World World() {
         // As with AsPlayer, the returned handle is wrapped without a presence check.
-        var ret = wasmImportWorld(this.Handle);
+        var retArea = stackalloc int[2];
+        CommandImportsInterop.CommandSender.WorldWasmInterop.wasmImportWorld(this.Handle, (IntPtr) retArea);
+        var ret = retArea[1];
         var ret1 = new IWorldImports.World(new IWorldImports.World.THandle(ret));
         GC.KeepAlive(this);
         return ret1;
@@ -1775,7 +1787,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// Cast to the Locale ordinal, so the Locale enum order must match the host's.
       /// </summary>
       public ICommonImports.Locale GetLocale() {
-        var ret = wasmImportGetLocale(this.Handle);
+        var ret = CommandImportsInterop.CommandSender.GetLocaleWasmInterop.wasmImportGetLocale(this.Handle);
         GC.KeepAlive(this);
         return (ICommonImports.Locale) ret;
       }
@@ -1789,7 +1801,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       
       
       public bool ShouldReceiveFeedback() {
-        var ret = wasmImportShouldReceiveFeedback(this.Handle);
+        var ret = CommandImportsInterop.CommandSender.ShouldReceiveFeedbackWasmInterop.wasmImportShouldReceiveFeedback(this.Handle);
         GC.KeepAlive(this);
         return ret != 0;
       }
@@ -1803,7 +1815,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       
       
       public bool ShouldBroadcastConsoleToOps() {
-        var ret = wasmImportShouldBroadcastConsoleToOps(this.Handle);
+        var ret = CommandImportsInterop.CommandSender.ShouldBroadcastConsoleToOpsWasmInterop.wasmImportShouldBroadcastConsoleToOps(this.Handle);
         GC.KeepAlive(this);
         return ret != 0;
       }
@@ -1817,14 +1829,14 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       
       
       public bool ShouldTrackOutput() {
-        var ret = wasmImportShouldTrackOutput(this.Handle);
+        var ret = CommandImportsInterop.CommandSender.ShouldTrackOutputWasmInterop.wasmImportShouldTrackOutput(this.Handle);
         GC.KeepAlive(this);
         return ret != 0;
       }
 
       protected virtual void Dispose(bool disposing) {
         if (disposing && Handle != 0) {
-          wasmImportResourceDrop(Handle);
+          WasmImportDropResource(Handle);
           Handle = 0;
         }
       }
@@ -1854,6 +1866,9 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       [global::System.Runtime.InteropServices.DllImport("wit-pumpkin%2Eplugin%2Ev0%2E1%2E0", EntryPoint = "wit_plugin_v0%2E1%2E0_command_command-node_drop", CharSet = global::System.Runtime.InteropServices.CharSet.Unicode, ExactSpelling = true)]
       internal static extern  void wasmImportResourceDrop(int p0);
       
+      [global::System.Runtime.InteropServices.DllImport("pumpkin:plugin/command@0.1.0", EntryPoint = "[resource-drop]command-node"), global::System.Runtime.InteropServices.WasmImportLinkage]
+      internal static extern void WasmImportDropResource(int p0);
+      
       [global::System.Runtime.InteropServices.DllImport("wit-pumpkin%2Eplugin%2Ev0%2E1%2E0", EntryPoint = "wit_plugin_v0%2E1%2E0_command_command-node_literal", CharSet = global::System.Runtime.InteropServices.CharSet.Unicode, ExactSpelling = true)]
       internal static extern  unsafe int wasmImportLiteral(byte* p0, nint p1);
       
@@ -1864,7 +1879,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public static unsafe ICommandImports.CommandNode Literal(string name) {
         // Node names go to the host as UTF-8 with a byte count.
         var utf8_name = System.Text.Encoding.UTF8.GetBytes((name));
-        fixed (byte* ptr_name = utf8_name) {var result = wasmImportLiteral((byte*) (ptr_name), (nint) (utf8_name.Length));
+        fixed (byte* ptr_name = utf8_name) {var result = CommandImportsInterop.CommandNode.LiteralWasmInterop.wasmImportLiteral((IntPtr) (ptr_name), utf8_name.Length);
           var ret = new ICommandImports.CommandNode(new ICommandImports.CommandNode.THandle(result));
           return ret;
         }
@@ -1879,11 +1894,12 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       
       
       public static unsafe ICommandImports.CommandNode Argument(string name, ICommandImports.ArgumentType argType) {
-        // Flattens the variant into a tag plus five slots that match the import's int, int, int,
-        // long, long, int parameters; unused slots are zero-filled by the lowering.
+        // Flattens the variant into a tag plus four slots that match the import's IntPtr, long,
+        // int, long parameters; unused slots are zero-filled by the lowering.
         var lowered = CommandNodeInterop.LowerArgumentType(argType);
         var utf8_name = System.Text.Encoding.UTF8.GetBytes((name));
-        fixed (byte* ptr_name = utf8_name) {var result = wasmImportArgument((byte*) (ptr_name), (nint) (utf8_name.Length), (int) (lowered.Tag), (int) (lowered.f0), (int) (lowered.f1), lowered.f2, lowered.f3, (int) (lowered.f4));
+        fixed (byte* ptr_name = utf8_name) {var result = CommandImportsInterop.CommandNode.ArgumentWasmInterop.wasmImportArgument((IntPtr) (ptr_name), utf8_name.Length, lowered.Tag, lowered.f0, lowered.f1, lowered.f2, lowered.f3);
+          lowered.Free();
           var ret = new ICommandImports.CommandNode(new ICommandImports.CommandNode.THandle(result));
           GC.KeepAlive(argType);
           return ret;
@@ -1903,7 +1919,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// dispose the child.
       /// </summary>
       public void Then(ICommandImports.CommandNode node) {
-        wasmImportThen(this.Handle, (int) (node.Handle));
+        CommandImportsInterop.CommandNode.ThenWasmInterop.wasmImportThen(this.Handle, (int) (node.Handle));
         GC.KeepAlive(node);
         GC.KeepAlive(this);
       }
@@ -1921,7 +1937,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// the same bits; the plugin must route this id back to its own handler.
       /// </summary>
       public void ExecuteWithHandlerId(uint handlerId) {
-        wasmImportExecuteWithHandlerId(this.Handle, (int) (handlerId));
+        CommandImportsInterop.CommandNode.ExecuteWithHandlerIdWasmInterop.wasmImportExecuteWithHandlerId(this.Handle, (int) (handlerId));
         GC.KeepAlive(this);
       }
       
@@ -1934,13 +1950,13 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       
       
       public void RequireWithHandlerId(uint handlerId) {
-        wasmImportRequireWithHandlerId(this.Handle, (int) (handlerId));
+        CommandImportsInterop.CommandNode.RequireWithHandlerIdWasmInterop.wasmImportRequireWithHandlerId(this.Handle, (int) (handlerId));
         GC.KeepAlive(this);
       }
 
       protected virtual void Dispose(bool disposing) {
         if (disposing && Handle != 0) {
-          wasmImportResourceDrop(Handle);
+          WasmImportDropResource(Handle);
           Handle = 0;
         }
       }
@@ -1971,6 +1987,9 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       [global::System.Runtime.InteropServices.DllImport("wit-pumpkin%2Eplugin%2Ev0%2E1%2E0", EntryPoint = "wit_plugin_v0%2E1%2E0_command_command_drop", CharSet = global::System.Runtime.InteropServices.CharSet.Unicode, ExactSpelling = true)]
       internal static extern  void wasmImportResourceDrop(int p0);
       
+      [global::System.Runtime.InteropServices.DllImport("pumpkin:plugin/command@0.1.0", EntryPoint = "[resource-drop]command"), global::System.Runtime.InteropServices.WasmImportLinkage]
+      internal static extern void WasmImportDropResource(int p0);
+      
       [global::System.Runtime.InteropServices.DllImport("wit-pumpkin%2Eplugin%2Ev0%2E1%2E0", EntryPoint = "wit_plugin_v0%2E1%2E0_command_command_new", CharSet = global::System.Runtime.InteropServices.CharSet.Unicode, ExactSpelling = true)]
       internal static extern  unsafe int wasmImportConstructor(byte* p0, nint p1);
       
@@ -1983,7 +2002,9 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       private static unsafe int Create(string name) {
         var utf8_name = System.Text.Encoding.UTF8.GetBytes((name));
         fixed (byte* ptr_name = utf8_name) {
-          return wasmImportConstructor((byte*) (ptr_name), (nint) (utf8_name.Length));
+          // The host's constructor takes a second string after the name; nothing here supplies
+          // one, so it goes empty.
+          return CommandImportsInterop.Command.ConstructorWasmInterop.wasmImportConstructor((IntPtr) (ptr_name), utf8_name.Length, IntPtr.Zero, 0);
         }
       }
       
@@ -1994,7 +2015,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// Attaches a child node under the root; the child stays owned by its wrapper.
       /// </summary>
       public void Then(ICommandImports.CommandNode node) {
-        wasmImportThen(this.Handle, (int) (node.Handle));
+        CommandImportsInterop.Command.ThenWasmInterop.wasmImportThen(this.Handle, (int) (node.Handle));
         GC.KeepAlive(node);
         GC.KeepAlive(this);
       }
@@ -2010,13 +2031,13 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// Same unsigned-to-int reinterpretation as CommandNode.ExecuteWithHandlerId.
       /// </summary>
       public void ExecuteWithHandlerId(uint handlerId) {
-        wasmImportExecuteWithHandlerId(this.Handle, (int) (handlerId));
+        CommandImportsInterop.Command.ExecuteWithHandlerIdWasmInterop.wasmImportExecuteWithHandlerId(this.Handle, (int) (handlerId));
         GC.KeepAlive(this);
       }
 
       protected virtual void Dispose(bool disposing) {
         if (disposing && Handle != 0) {
-          wasmImportResourceDrop(Handle);
+          WasmImportDropResource(Handle);
           Handle = 0;
         }
       }

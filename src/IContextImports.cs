@@ -27,6 +27,9 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       [global::System.Runtime.InteropServices.DllImport("wit-pumpkin%2Eplugin%2Ev0%2E1%2E0", EntryPoint = "wit_pumpkin_v0%2E1%2E0_context_drop", CharSet = global::System.Runtime.InteropServices.CharSet.Unicode, ExactSpelling = true)]
       internal static extern  void wasmImportResourceDrop(int p0);
       
+      [global::System.Runtime.InteropServices.DllImport("pumpkin:plugin/context@0.1.0", EntryPoint = "[resource-drop]context"), global::System.Runtime.InteropServices.WasmImportLinkage]
+      internal static extern void WasmImportDropResource(int p0);
+      
       [global::System.Runtime.InteropServices.DllImport("wit-pumpkin%2Eplugin%2Ev0%2E1%2E0", EntryPoint = "wit_pumpkin_v0%2E1%2E0_context_context-register-event", CharSet = global::System.Runtime.InteropServices.CharSet.Unicode, ExactSpelling = true)]
       internal static extern  void wasmImportRegisterEvent(int p0, int p1, int p2, int p3, int p4);
       
@@ -37,7 +40,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public void RegisterEvent(uint handlerId, IEventImports.EventType eventType, IEventImports.EventPriority eventPriority, bool blocking) {
         // Enums go through lowering helpers instead of direct casts, and blocking is sent as 1 or
         // 0.
-        wasmImportRegisterEvent(this.Handle, (int) (handlerId), (int) EventTypeInterop.LowerEventType(eventType), (int) EventPriorityInterop.LowerEventPriority(eventPriority), blocking ? 1 : 0);
+        ContextImportsInterop.Context.RegisterEventWasmInterop.wasmImportRegisterEvent(this.Handle, (int) (handlerId), (int) IEventImports.EventTypeInterop.LowerEventType(eventType), (int) IEventImports.EventPriorityInterop.LowerEventPriority(eventPriority), blocking ? 1 : 0);
         GC.KeepAlive(this);
       }
       
@@ -55,7 +58,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// </summary>
       public unsafe void RegisterCommand(ICommandImports.Command command, string permission) {
         var utf8_permission = System.Text.Encoding.UTF8.GetBytes((permission));
-        fixed (byte* ptr_permission = utf8_permission) {wasmImportRegisterCommand(this.Handle, (int) command.Handle, (byte*) (ptr_permission), (nint) (utf8_permission.Length));
+        fixed (byte* ptr_permission = utf8_permission) {ContextImportsInterop.Context.RegisterCommandWasmInterop.wasmImportRegisterCommand(this.Handle, (int) command.Handle, (nint) (ptr_permission), utf8_permission.Length);
           // Set after the call returns so the host already holds the command before the wrapper
           // forgets it.
           command.Handle = 0;
@@ -73,12 +76,42 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       
       
       /// <summary>
-      /// Unlike RegisterCommand, the permission handle is kept, so the caller still disposes it.
+      /// Unlike RegisterCommand, the permission is a plain record: nothing is handed over.
       /// </summary>
-      public void RegisterPermission(IPermissionImports.Permission permission) {
-        wasmImportRegisterPermission(this.Handle, (int) permission.Handle);
-        GC.KeepAlive(permission);
+      public unsafe void RegisterPermission(IPermissionImports.Permission permission) {
+        // Permission is a record: node, description, the default's tag and Op level, and the
+        // children as a list of (node, value) laid out as pointer, length, then a one-byte bool.
+        var utf8_node = System.Text.Encoding.UTF8.GetBytes(permission.node);
+        var utf8_description = System.Text.Encoding.UTF8.GetBytes(permission.description);
+        var children = permission.children;
+        var childNodes = new System.Runtime.InteropServices.GCHandle[children.Count];
+        var childSize = 2 * sizeof(nint);
+        var childArea = stackalloc byte[children.Count * childSize];
+        var retArea = stackalloc InteropString[2];
+        try {
+          for (int i = 0; i < children.Count; i++) {
+            var bytes = System.Text.Encoding.UTF8.GetBytes(children[i].node);
+            childNodes[i] = System.Runtime.InteropServices.GCHandle.Alloc(bytes, System.Runtime.InteropServices.GCHandleType.Pinned);
+            var child = childArea + i * childSize;
+            *(nint*) child = childNodes[i].AddrOfPinnedObject();
+            *(int*) (child + sizeof(nint)) = bytes.Length;
+            *(child + sizeof(nint) + 4) = (byte) (children[i].value ? 1 : 0);
+          }
+          var @default = permission.@default;
+          fixed (byte* ptr_node = utf8_node, ptr_description = utf8_description) {
+            ContextImportsInterop.Context.RegisterPermissionWasmInterop.wasmImportRegisterPermission(this.Handle, (nint) ptr_node, utf8_node.Length, (nint) ptr_description, utf8_description.Length, @default.Tag, @default.Tag == IPermissionImports.PermissionDefault.Tags.Op ? (int) @default.AsOp : 0, (nint) childArea, children.Count, (nint) retArea);
+          }
+        } finally {
+          foreach (var pinned in childNodes) {
+            if (pinned.IsAllocated) pinned.Free();
+          }
+        }
         GC.KeepAlive(this);
+        // The host answers with result<_, string>: a tag byte, then the error message.
+        if (*(byte*) retArea != 0) {
+          var message = (InteropString*) ((byte*) retArea + sizeof(nint));
+          throw new WitException(System.Text.Encoding.UTF8.GetString((byte*) message->Base, message->Length));
+        }
       }
       
       /// <summary>
@@ -90,12 +123,11 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public unsafe string GetDataFolder() {
         // Receives a pointer and byte length from the host describing a UTF-8 string in linear
         // memory.
-        var retArea = stackalloc int[2];
-        wasmImportGetDataFolder(this.Handle, (byte*) retArea);
+        var retArea = stackalloc InteropString[1];
+        ContextImportsInterop.Context.GetDataFolderWasmInterop.wasmImportGetDataFolder(this.Handle, (nint) retArea);
         GC.KeepAlive(this);
-        // The pointer is kept in an int slot and widened through nint to a byte pointer; the
-        // string is decoded into a managed copy.
-        return System.Text.Encoding.UTF8.GetString((byte*) (nint) retArea[0], retArea[1]);
+        // The string is decoded into a managed copy.
+        return System.Text.Encoding.UTF8.GetString((byte*) retArea[0].Base, retArea[0].Length);
       }
       
       
@@ -109,7 +141,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// Server is passed as handled resource
       /// </summary>
       public IServerImports.Server GetServer() {
-        var ret = wasmImportGetServer(this.Handle);
+        var ret = ContextImportsInterop.Context.GetServerWasmInterop.wasmImportGetServer(this.Handle);
         // Each call wraps a new Server handle that the caller owns and should dispose.
         var ret1 = new IServerImports.Server(new IServerImports.Server.THandle(ret));
         GC.KeepAlive(this);
@@ -118,7 +150,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
 
       protected virtual void Dispose(bool disposing) {
         if (disposing && Handle != 0) {
-          wasmImportResourceDrop(Handle);
+          WasmImportDropResource(Handle);
           Handle = 0;
         }
       }

@@ -764,6 +764,36 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
         }
 
 
+        /// <summary>
+        /// Lifts the event variant from a block the host laid out and lowers the returned one.
+        /// </summary>
+        public static unsafe class EventInterop
+        {
+            public static int Size => throw new NotImplementedException();
+
+            public static Event LiftEvent(byte* block) => throw new NotImplementedException();
+
+            public static void LowerEvent(Event @event, byte* block) => throw new NotImplementedException();
+
+            public static void FreeEvent(byte* block) => throw new NotImplementedException();
+        }
+
+
+        /// <summary>
+        /// An EventType crosses as its case index in the order above (not as an Event tag).
+        /// </summary>
+        public static class EventTypeInterop
+        {
+            public static int LowerEventType(EventType eventType) => (int) eventType;
+        }
+
+
+        public static class EventPriorityInterop
+        {
+            public static int LowerEventPriority(EventPriority eventPriority) => (int) eventPriority;
+        }
+
+
         public enum InteractAction
         {
             LEFT_CLICK_BLOCK,

@@ -66,36 +66,76 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
                 }
             }
 
+            /// <summary>
+            /// Zero marks a released handle; Dispose relies on this to drop at most once.
+            /// </summary>
+            internal int Handle { get; set; }
+
+            public Gui(THandle handle)
+            {
+                Handle = handle.Handle;
+            }
+
+            /// <summary>
+            /// Makes a new screen on the host. The title is only borrowed; the caller still owns and
+            /// disposes it.
+            /// </summary>
+            public Gui(GuiType type, ITextImports.TextComponent title)
+            {
+                Handle = GuiImportsInterop.Gui.ConstructorWasmInterop.wasmImportConstructor((int) type, title.Handle);
+                GC.KeepAlive(title);
+            }
+
             public void Dispose()
             {
                 Dispose(true);
                 GC.SuppressFinalize(this);
             }
 
+            [System.Runtime.InteropServices.DllImport("pumpkin:plugin/gui@0.1.0", EntryPoint = "[resource-drop]gui"), System.Runtime.InteropServices.WasmImportLinkage]
+            internal static extern void WasmImportDropResource(int p0);
+
             /// <summary>
-            /// The dispose hook does nothing in this class, so Dispose here releases no host
-            /// resource unless a subclass overrides it.
+            /// The handle is cleared after it is dropped, so a second Dispose does nothing.
             /// </summary>
             protected virtual void Dispose(bool disposing)
             {
+                if (Handle != 0)
+                {
+                    WasmImportDropResource(Handle);
+                    Handle = 0;
+                }
             }
 
             /// <summary>
             /// Every call passes the object itself and is lowered to a host import; the slot is
             /// unsigned, and whether it must be below GetSize is not checked on this side.
             /// </summary>
-            public void SetItem(uint slot, ICommonImports.ItemStack item)
+            public unsafe void SetItem(uint slot, ICommonImports.ItemStack item)
             {
-                PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiSetItem.wasmImportGuiSetItem(PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiSetItem.ToJava(this, slot, item));
+                // The item is lowered as its registry key (UTF-8 pointer and byte length), then its
+                // count.
+                var utf8_key = System.Text.Encoding.UTF8.GetBytes(item.registryKey);
+                fixed (byte* ptr_key = utf8_key)
+                {
+                    GuiImportsInterop.Gui.SetItemWasmInterop.wasmImportSetItem(Handle, (int) slot, (nint) ptr_key, utf8_key.Length, item.count);
+                }
+                GC.KeepAlive(this);
             }
 
             /// <summary>
             /// Returns null for an empty slot rather than throwing.
             /// </summary>
-            public ICommonImports.ItemStack? GetItem(uint slot)
+            public unsafe ICommonImports.ItemStack? GetItem(uint slot)
             {
-                uint ret = PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiGetItem.wasmImportGuiGetItem(PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiGetItem.ToJava(this, slot));
-                return PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiGetItem.FromJava(ret);
+                var ret = default(GuiImportsInterop.Gui.GetItemWasmInterop.ReturnArea);
+                GuiImportsInterop.Gui.GetItemWasmInterop.wasmImportGetItem(Handle, (int) slot, (nint) (&ret));
+                GC.KeepAlive(this);
+                if (ret.IsSome == 0)
+                {
+                    return null;
+                }
+                return new ICommonImports.ItemStack(System.Text.Encoding.UTF8.GetString((byte*) ret.RegistryKey.Base, ret.RegistryKey.Length), ret.Count);
             }
 
             /// <summary>
@@ -104,25 +144,29 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
             /// </summary>
             public GuiType GetType()
             {
-                byte ret = PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiGetType.wasmImportGuiGetType(PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiGetType.ToJava(this));
-                return PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiGetType.FromJava(ret);
+                int ret = GuiImportsInterop.Gui.GetTypeWasmInterop.wasmImportGetType(Handle);
+                GC.KeepAlive(this);
+                return (GuiType) ret;
             }
 
             public ITextImports.TextComponent GetTitle()
             {
-                int ret = PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiGetTitle.wasmImportGuiGetTitle(PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiGetTitle.ToJava(this));
-                return PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiGetTitle.FromJava(ret);
+                int ret = GuiImportsInterop.Gui.GetTitleWasmInterop.wasmImportGetTitle(Handle);
+                GC.KeepAlive(this);
+                return new ITextImports.TextComponent(new ITextImports.TextComponent.THandle(ret));
             }
 
             public uint GetSize()
             {
-                uint ret = PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiGetSize.wasmImportGuiGetSize(PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiGetSize.ToJava(this));
-                return PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiGetSize.FromJava(ret);
+                int ret = GuiImportsInterop.Gui.GetSizeWasmInterop.wasmImportGetSize(Handle);
+                GC.KeepAlive(this);
+                return (uint) ret;
             }
 
             public void ClearItems()
             {
-                PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiClearItems.wasmImportGuiClearItems(PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiClearItems.ToJava(this));
+                GuiImportsInterop.Gui.ClearItemsWasmInterop.wasmImportClearItems(Handle);
+                GC.KeepAlive(this);
             }
 
             /// <summary>
@@ -131,24 +175,28 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
             /// </summary>
             public void SetAllowGrabItems(bool allow)
             {
-                PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiSetAllowGrabItems.wasmImportGuiSetAllowGrabItems(PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiSetAllowGrabItems.ToJava(this, allow));
+                GuiImportsInterop.Gui.SetAllowGrabItemsWasmInterop.wasmImportSetAllowGrabItems(Handle, allow ? 1 : 0);
+                GC.KeepAlive(this);
             }
 
             public bool GetAllowGrabItems()
             {
-                byte ret = PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiGetAllowGrabItems.wasmImportGuiGetAllowGrabItems(PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiGetAllowGrabItems.ToJava(this));
-                return PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiGetAllowGrabItems.FromJava(ret);
+                int ret = GuiImportsInterop.Gui.GetAllowGrabItemsWasmInterop.wasmImportGetAllowGrabItems(Handle);
+                GC.KeepAlive(this);
+                return ret != 0;
             }
 
             public void SetAllowPutItems(bool allow)
             {
-                PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiSetAllowPutItems.wasmImportGuiSetAllowPutItems(PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiSetAllowPutItems.ToJava(this, allow));
+                GuiImportsInterop.Gui.SetAllowPutItemsWasmInterop.wasmImportSetAllowPutItems(Handle, allow ? 1 : 0);
+                GC.KeepAlive(this);
             }
 
             public bool GetAllowPutItems()
             {
-                byte ret = PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiGetAllowPutItems.wasmImportGuiGetAllowPutItems(PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiGetAllowPutItems.ToJava(this));
-                return PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.Method_IGuiImports_GuiGetAllowPutItems.FromJava(ret);
+                int ret = GuiImportsInterop.Gui.GetAllowPutItemsWasmInterop.wasmImportGetAllowPutItems(Handle);
+                GC.KeepAlive(this);
+                return ret != 0;
             }
         }
 

@@ -38,9 +38,33 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
             
             public readonly record struct THandle(int Handle);
             
-            public void Dispose() => throw null;
+            internal int Handle { get; set; }
             
-            protected virtual void Dispose(bool disposing) => throw null;
+            public Server(THandle handle)
+            {
+                Handle = handle.Handle;
+            }
+            
+            public void Dispose()
+            {
+                Dispose(true);
+                System.GC.SuppressFinalize(this);
+            }
+            
+            [System.Runtime.InteropServices.DllImport("pumpkin:plugin/server@0.1.0", EntryPoint = "[resource-drop]server"), System.Runtime.InteropServices.WasmImportLinkage]
+            internal static extern void WasmImportDropResource(int p0);
+            
+            /// <summary>
+            /// The handle is cleared after it is dropped, so a second Dispose does nothing.
+            /// </summary>
+            protected virtual void Dispose(bool disposing)
+            {
+                if (Handle != 0)
+                {
+                    WasmImportDropResource(Handle);
+                    Handle = 0;
+                }
+            }
             
             public IServerImports.Difficulty GetDifficulty() => throw null;
             

@@ -81,7 +81,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
           // A single InteropString on the stack receives the pointer and length from the host. The
           // bytes are copied into a managed string before the stack area goes out of scope.
           InteropString* wasmRetUnsafe = stackalloc InteropString[1];
-          wasmImportBlockEntityMethodsResourceLocation(resource, (int)wasmRetUnsafe);
+          BlockEntityImportsInterop.BlockEntity.ResourceLocationWasmInterop.wasmImportResourceLocation(resource, (nint)wasmRetUnsafe);
           var wasmRet = (InteropString*) wasmRetUnsafe;
           var dotnetRet = System.Text.Encoding.UTF8.GetString((byte*) (*wasmRet).Base, (int) (*wasmRet).Length);
           return dotnetRet;
@@ -94,8 +94,10 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public global::System.ValueTuple<int, int, int> GetPosition()
       {
         int resource = (int)this.handle;
-        var wasmRet = wasmImportBlockEntityMethodsGetPosition(resource);
-        return new global::System.ValueTuple<int, int, int>(wasmRet.f0, wasmRet.f1, wasmRet.f2);
+        // The host writes x, y and z as three ints into the return area.
+        int* wasmRet = stackalloc int[3];
+        BlockEntityImportsInterop.BlockEntity.GetPositionWasmInterop.wasmImportGetPosition(resource, (nint)wasmRet);
+        return new global::System.ValueTuple<int, int, int>(wasmRet[0], wasmRet[1], wasmRet[2]);
       }
       
       /// <summary>
@@ -104,7 +106,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public uint GetId()
       {
         int resource = (int)this.handle;
-        var wasmRet = wasmImportBlockEntityMethodsGetId(resource);
+        var wasmRet = BlockEntityImportsInterop.BlockEntity.GetIdWasmInterop.wasmImportGetId(resource);
         // The host returns the value in a signed int. The cast reinterprets the bits, so values
         // above int.MaxValue come back correctly as uint.
         return (uint) wasmRet;
@@ -116,7 +118,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public bool IsDirty()
       {
         int resource = (int)this.handle;
-        var wasmRet = wasmImportBlockEntityMethodsIsDirty(resource);
+        var wasmRet = BlockEntityImportsInterop.BlockEntity.IsDirtyWasmInterop.wasmImportIsDirty(resource);
         // Only the value 1 gives true; every other value returns false.
         if (wasmRet > 1) {
           _ = new InternalException($"invalid bool discriminant {wasmRet}");
@@ -130,7 +132,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public void ClearDirty()
       {
         int resource = (int)this.handle;
-        wasmImportBlockEntityMethodsClearDirty(resource);
+        BlockEntityImportsInterop.BlockEntity.ClearDirtyWasmInterop.wasmImportClearDirty(resource);
       }
       
       /// <summary>
@@ -222,12 +224,12 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public BlockEntity GetBlockEntity()
       {
         int resource = (int)this.handle;
-        var wasmRet = wasmImportCommandBlockEntityMethodsGetBlockEntity(resource);
+        var wasmRet = BlockEntityImportsInterop.CommandBlockEntity.GetBlockEntityWasmInterop.wasmImportGetBlockEntity(resource);
         unsafe 
         {
-          // The host result is treated as a pointer to a 4-byte handle. The new BlockEntity owns
-          // that handle and should be disposed.
-          return new BlockEntity(new BlockEntity.THandle(*(int*) wasmRet));
+          // The host result is the handle itself. The new BlockEntity owns that handle and should
+          // be disposed.
+          return new BlockEntity(new BlockEntity.THandle(wasmRet));
         }
       }
       public string LastOutput()
@@ -236,7 +238,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
         unsafe
         {
           InteropString* wasmRetUnsafe = stackalloc InteropString[1];
-          wasmImportCommandBlockEntityMethodsLastOutput(resource, (int)wasmRetUnsafe);
+          BlockEntityImportsInterop.CommandBlockEntity.LastOutputWasmInterop.wasmImportLastOutput(resource, (nint)wasmRetUnsafe);
           var wasmRet = (InteropString*) wasmRetUnsafe;
           var dotnetRet = System.Text.Encoding.UTF8.GetString((byte*) (*wasmRet).Base, (int) (*wasmRet).Length);
           return dotnetRet;
@@ -245,7 +247,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public bool TrackOutput()
       {
         int resource = (int)this.handle;
-        var wasmRet = wasmImportCommandBlockEntityMethodsTrackOutput(resource);
+        var wasmRet = BlockEntityImportsInterop.CommandBlockEntity.TrackOutputWasmInterop.wasmImportTrackOutput(resource);
         if (wasmRet > 1) {
           _ = new InternalException($"invalid bool discriminant {wasmRet}");
         }
@@ -254,7 +256,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public uint SuccessCount()
       {
         int resource = (int)this.handle;
-        var wasmRet = wasmImportCommandBlockEntityMethodsSuccessCount(resource);
+        var wasmRet = BlockEntityImportsInterop.CommandBlockEntity.SuccessCountWasmInterop.wasmImportSuccessCount(resource);
         return (uint) wasmRet;
       }
       public string Command()
@@ -263,7 +265,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
         unsafe
         {
           InteropString* wasmRetUnsafe = stackalloc InteropString[1];
-          wasmImportCommandBlockEntityMethodsCommand(resource, (int)wasmRetUnsafe);
+          BlockEntityImportsInterop.CommandBlockEntity.CommandWasmInterop.wasmImportCommand(resource, (nint)wasmRetUnsafe);
           var wasmRet = (InteropString*) wasmRetUnsafe;
           var dotnetRet = System.Text.Encoding.UTF8.GetString((byte*) (*wasmRet).Base, (int) (*wasmRet).Length);
           return dotnetRet;
@@ -272,7 +274,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public bool Auto()
       {
         int resource = (int)this.handle;
-        var wasmRet = wasmImportCommandBlockEntityMethodsAuto(resource);
+        var wasmRet = BlockEntityImportsInterop.CommandBlockEntity.AutoWasmInterop.wasmImportAuto(resource);
         if (wasmRet > 1) {
           _ = new InternalException($"invalid bool discriminant {wasmRet}");
         }
@@ -281,7 +283,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public bool ConditionMet()
       {
         int resource = (int)this.handle;
-        var wasmRet = wasmImportCommandBlockEntityMethodsConditionMet(resource);
+        var wasmRet = BlockEntityImportsInterop.CommandBlockEntity.ConditionMetWasmInterop.wasmImportConditionMet(resource);
         if (wasmRet > 1) {
           _ = new InternalException($"invalid bool discriminant {wasmRet}");
         }
@@ -290,7 +292,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public bool Powered()
       {
         int resource = (int)this.handle;
-        var wasmRet = wasmImportCommandBlockEntityMethodsPowered(resource);
+        var wasmRet = BlockEntityImportsInterop.CommandBlockEntity.PoweredWasmInterop.wasmImportPowered(resource);
         if (wasmRet > 1) {
           _ = new InternalException($"invalid bool discriminant {wasmRet}");
         }
@@ -419,6 +421,15 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
         this.handle = resourceHandleValue;
       }
       
+      /// <summary>
+      /// Makes a new bar on the host. The title is only borrowed; the caller still owns and
+      /// disposes it.
+      /// </summary>
+      public BossBar(ITextImports.TextComponent title, IBossBarImports.BossBarColor color, IBossBarImports.BossBarDivision division)
+      {
+        this.handle = BossBarImportsInterop.BossBar.ConstructorWasmInterop.wasmImportConstructor(title.Handle, (int) color, (int) division);
+      }
+      
       public void Dispose()
       {
         Dispose(true);
@@ -441,12 +452,11 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public ITextImports.TextComponent GetTitle()
       {
         int resource = (int)this.handle;
-        var wasmRet = wasmImportBossBarMethodsGetTitle(resource);
+        var wasmRet = BossBarImportsInterop.BossBar.GetTitleWasmInterop.wasmImportGetTitle(resource);
         unsafe 
         {
-          // The new TextComponent wraps the handle read through the returned pointer and owns that
-          // handle.
-          return new ITextImports.TextComponent(new ITextImports.TextComponent.THandle(*(int*) wasmRet));
+          // The host result is the handle itself; the new TextComponent wraps and owns that handle.
+          return new ITextImports.TextComponent(new ITextImports.TextComponent.THandle(wasmRet));
         }
       }
       /// <summary>
@@ -456,8 +466,8 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       {
         int resource = (int)this.handle;
         // A null title throws NullReferenceException before any host call is made.
-        int title2 = title.handle;
-        wasmImportBossBarMethodsSetTitle(resource, title2);
+        int title2 = title.Handle;
+        BossBarImportsInterop.BossBar.SetTitleWasmInterop.wasmImportSetTitle(resource, title2);
       }
       /// <summary>
       /// @since = 0.1.0
@@ -465,10 +475,10 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public float GetHealth()
       {
         int resource = (int)this.handle;
-        var wasmRet = wasmImportBossBarMethodsGetHealth(resource);
-        // The float crosses the boundary as its raw 32 bits, so NaN and infinities come through
+        var wasmRet = BossBarImportsInterop.BossBar.GetHealthWasmInterop.wasmImportGetHealth(resource);
+        // The float crosses the boundary as a 32-bit float, so NaN and infinities come through
         // unchanged.
-        return BitConverter.Int32BitsToSingle((int)wasmRet);
+        return wasmRet;
       }
       /// <summary>
       /// @since = 0.1.0
@@ -476,9 +486,9 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public void SetHealth(float health)
       {
         int resource = (int)this.handle;
-        // The float is sent as its bit pattern, not as a converted integer.
-        int health2 = BitConverter.SingleToInt32Bits(health);
-        wasmImportBossBarMethodsSetHealth(resource, health2);
+        // The float is sent as a 32-bit float, not as a converted integer.
+        float health2 = health;
+        BossBarImportsInterop.BossBar.SetHealthWasmInterop.wasmImportSetHealth(resource, health2);
       }
       /// <summary>
       /// @since = 0.1.0
@@ -486,7 +496,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public IBossBarImports.BossBarColor GetColor()
       {
         int resource = (int)this.handle;
-        var wasmRet = wasmImportBossBarMethodsGetColor(resource);
+        var wasmRet = BossBarImportsInterop.BossBar.GetColorWasmInterop.wasmImportGetColor(resource);
         // The cast does no range check, so a value outside the enum stays as a bare number.
         return (IBossBarImports.BossBarColor) wasmRet;
       }
@@ -497,7 +507,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       {
         int resource = (int)this.handle;
         int color2 = (int) color;
-        wasmImportBossBarMethodsSetColor(resource, color2);
+        BossBarImportsInterop.BossBar.SetColorWasmInterop.wasmImportSetColor(resource, color2);
       }
       /// <summary>
       /// @since = 0.1.0
@@ -505,7 +515,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public IBossBarImports.BossBarDivision GetDivision()
       {
         int resource = (int)this.handle;
-        var wasmRet = wasmImportBossBarMethodsGetDivision(resource);
+        var wasmRet = BossBarImportsInterop.BossBar.GetDivisionWasmInterop.wasmImportGetDivision(resource);
         return (IBossBarImports.BossBarDivision) wasmRet;
       }
       /// <summary>
@@ -515,7 +525,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       {
         int resource = (int)this.handle;
         int division2 = (int) division;
-        wasmImportBossBarMethodsSetDivision(resource, division2);
+        BossBarImportsInterop.BossBar.SetDivisionWasmInterop.wasmImportSetDivision(resource, division2);
       }
       /// <summary>
       /// @since = 0.1.0
@@ -525,7 +535,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
         int resource = (int)this.handle;
         // One byte per flag, in the order darkenSky, dragonBar, createFog.
         byte* returnArea = stackalloc byte[3];
-        wasmImportBossBarMethodsGetMetadata(resource, (int)returnArea);
+        BossBarImportsInterop.BossBar.GetMetadataWasmInterop.wasmImportGetMetadata(resource, (nint)returnArea);
         int int2 = (int)(returnArea[0]);
         if (int2 > 1) {
           _ = new InternalException($"invalid bool discriminant {int2}");
@@ -552,7 +562,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
         int int0 = darkenSky ? 1 : 0;
         int int1 = dragonBar ? 1 : 0;
         int int2 = createFog ? 1 : 0;
-        wasmImportBossBarMethodsSetMetadata(resource, int0, int1, int2);
+        BossBarImportsInterop.BossBar.SetMetadataWasmInterop.wasmImportSetMetadata(resource, int0, int1, int2);
       }
       /// <summary>
       /// @since = 0.1.0
@@ -560,8 +570,8 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public void AddPlayer(IPlayerImports.Player player)
       {
         int resource = (int)this.handle;
-        int player2 = player.handle;
-        wasmImportBossBarMethodsAddPlayer(resource, player2);
+        int player2 = player.Handle;
+        BossBarImportsInterop.BossBar.AddPlayerWasmInterop.wasmImportAddPlayer(resource, player2);
       }
       /// <summary>
       /// @since = 0.1.0
@@ -569,8 +579,8 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public void RemovePlayer(IPlayerImports.Player player)
       {
         int resource = (int)this.handle;
-        int player2 = player.handle;
-        wasmImportBossBarMethodsRemovePlayer(resource, player2);
+        int player2 = player.Handle;
+        BossBarImportsInterop.BossBar.RemovePlayerWasmInterop.wasmImportRemovePlayer(resource, player2);
       }
       /// <summary>
       /// @since = 0.1.0
@@ -578,18 +588,18 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public List<IPlayerImports.Player> GetPlayers()
       {
         int resource = (int)this.handle;
-        // The host writes two words: a pointer to the player handle array and the element count.
-        byte* returnArea = stackalloc byte[8];
-        wasmImportBossBarMethodsGetPlayers(resource, (int)returnArea);
-        var ptr0 = *(int*) (returnArea + 0);
-        var len0 = *(int*) (returnArea + 4);
+        // The host writes a pointer to the player handle array, then the element count as an int.
+        byte* returnArea = stackalloc byte[2 * sizeof(nint)];
+        BossBarImportsInterop.BossBar.GetPlayersWasmInterop.wasmImportGetPlayers(resource, (nint)returnArea);
+        var ptr0 = *(nint*) (returnArea + 0);
+        var len0 = *(int*) (returnArea + sizeof(nint));
         List<IPlayerImports.Player> result0;
         unsafe {
           {
             result0 = new List<IPlayerImports.Player>((int) len0);
             for (int i0 = 0; i0 < (int) len0; i0++) {
               // Each element is one 4-byte handle.
-              int base0 = (int) (ptr0 + (i0 * 4));
+              nint base0 = ptr0 + (i0 * 4);
               int unsafeCast = *(int*) base0;
               // Each handle gets a new owned Player wrapper held by the returned list. An empty
               // array gives an empty list.
@@ -605,7 +615,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public void RemoveAll()
       {
         int resource = (int)this.handle;
-        wasmImportBossBarMethodsRemoveAll(resource);
+        BossBarImportsInterop.BossBar.RemoveAllWasmInterop.wasmImportRemoveAll(resource);
       }
       
       /// <summary>
@@ -672,6 +682,12 @@ namespace PluginWorld
     /// </summary>
     public readonly byte Tag;
     private readonly object value;
+
+    private Result(byte tag, object value)
+    {
+      Tag = tag;
+      this.value = value;
+    }
     
     public static Result<TOk, TErr> Ok(TOk ok)
     {
@@ -747,11 +763,101 @@ public class WitException : Exception
 {
   public object Value { get; }
   public uint NestingLevel { get; }
+
+  public WitException(object value, uint nestingLevel) : base(value?.ToString())
+  {
+    Value = value!;
+    NestingLevel = nestingLevel;
+  }
+
+  public WitException(string message) : this(message, 0)
+  {
+  }
 }
   
   public class WitException<T> : WitException
   {
     public T TypedValue { get; }
+
+    public WitException(T value, uint nestingLevel) : base(value!, nestingLevel)
+    {
+      TypedValue = value;
+    }
+  }
+
+  /// <summary>
+  /// Exceptions that cross to the host by index: AddException hands out indices from 1 (0 means
+  /// no error), the pending one is what a failed handler left for its export to report.
+  /// </summary>
+  public static class WitExceptionStore
+  {
+    private static readonly Dictionary<int, WitException> exceptions = new();
+    private static int nextIndex = 1;
+    [ThreadStatic] private static WitException? pending;
+
+    public static int AddException(WitException exception)
+    {
+      exceptions[nextIndex] = exception;
+      return nextIndex++;
+    }
+
+    public static void SetPending(Exception exception)
+    {
+      pending = exception as WitException
+        ?? new WitException<PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IHandleErrorImports.HandlerError<string>>(new(exception.Message), 0);
+    }
+
+    /// <summary>
+    /// Takes the pending exception, if any, so that it is reported once.
+    /// </summary>
+    public static WitException? ThrowIfException()
+    {
+      var exception = pending;
+      pending = null;
+      return exception;
+    }
+
+    /// <summary>
+    /// The host read the error and gives it back: the entry is freed.
+    /// </summary>
+    public static void FreeOrOwnException(int index) => exceptions.Remove(index);
+
+    /// <summary>
+    /// The host keeps the error: the plugin no longer tracks it.
+    /// </summary>
+    public static void MarkExceptionAsForeign(int index) => exceptions.Remove(index);
+  }
+
+  public class InternalException : Exception
+  {
+    public InternalException(string message) : base(message)
+    {
+    }
+  }
+
+  /// <summary>
+  /// A string as the host hands it over: pointer then byte length.
+  /// </summary>
+  [StructLayout(LayoutKind.Sequential)]
+  public struct InteropString
+  {
+    public nint Base;
+    public int Length;
+  }
+
+  public static unsafe class SharedLowering
+  {
+    /// <summary>
+    /// Copies the string's UTF-8 bytes into memory the export owns (freed by its cabi_post).
+    /// </summary>
+    public static nint ExportSpan(string value, bool nullTerminated)
+    {
+      var bytes = System.Text.Encoding.UTF8.GetBytes(value);
+      var ptr = Marshal.AllocHGlobal(bytes.Length + (nullTerminated ? 1 : 0));
+      Marshal.Copy(bytes, 0, ptr, bytes.Length);
+      if (nullTerminated) ((byte*)ptr)[bytes.Length] = 0;
+      return ptr;
+    }
   }
 }
 namespace PluginWorld
@@ -777,8 +883,61 @@ namespace PluginWorld
 
 namespace PluginWorld
 {
+  using PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0;
+
+  /// <summary>
+  /// The plugin: a greet command, a join message of its own and a repeating announcement.
+  /// </summary>
   public class PluginWorldExportsImpl : PluginWorld.IPluginWorldExports
   {
+    private const uint GreetHandler = 1;
+    private const uint JoinHandler = 2;
+    private const uint AnnounceHandler = 3;
+
+    public static void InitPlugin()
+    {
+      ILoggingImports.Log(ILoggingImports.Level.INFO, "greeter initialised");
+    }
+
+    public static void OnLoad(IContextImports.Context context)
+    {
+      var name = ICommandImports.CommandNode.Argument("name", ICommandImports.ArgumentType.@string(ICommandImports.StringType.SINGLE_WORD));
+      name.ExecuteWithHandlerId(GreetHandler);
+      var greet = new ICommandImports.Command("greet");
+      greet.Then(name);
+      context.RegisterCommand(greet, "greeter.greet");
+      context.RegisterEvent(JoinHandler, IEventImports.EventType.PLAYER_JOIN_EVENT, IEventImports.EventPriority.NORMAL, true);
+      ISchedulerImports.ScheduleRepeatingTask(AnnounceHandler, 20, 20);
+      var dataFolder = System.IO.Directory.CreateDirectory(context.GetDataFolder());
+      ILoggingImports.Log(ILoggingImports.Level.INFO, "greeter loaded, data in " + dataFolder.FullName);
+    }
+
+    public static void OnUnload(IContextImports.Context context)
+    {
+      ILoggingImports.Log(ILoggingImports.Level.INFO, "greeter unloaded");
+    }
+
+    public static IEventImports.Event HandleEvent(uint eventId, IServerImports.Server server, IEventImports.Event @event)
+    {
+      if (@event.Tag != IEventImports.Event.Tags.PlayerJoinEvent) {
+        return @event;
+      }
+      var join = @event.AsPlayerJoinEvent;
+      join.joinMessage = ITextImports.TextComponent.Text("Welcome, " + join.player.GetName() + "!");
+      return IEventImports.Event.PlayerJoinEvent(join);
+    }
+
+    public static int HandleCommand(uint commandId, ICommandImports.CommandSender sender, IServerImports.Server server, ICommandImports.ConsumedArgs args)
+    {
+      var name = args.GetValue("name").AsSimple;
+      sender.SendMessage(ITextImports.TextComponent.Text("Hello, " + name + "!"));
+      return 1;
+    }
+
+    public static void HandleTask(uint handlerId, IServerImports.Server server)
+    {
+      server.Broadcast("greeter: " + server.GetPlayerCount() + " player(s) online");
+    }
   }
 }
 
@@ -795,65 +954,65 @@ namespace PluginWorld.wit.Exports.pumpkin.plugin.v0_1_0
       
       var ret = MetadataExportsImpl.GetMetadata();
       
-      // The 16-byte return area holds four 32-bit words: offset 0 is the dependency array pointer,
-      // 4 is the dependency count, 8 is the description pointer and 12 is the description byte
-      // length. It stays allocated until the matching cabi_post export frees it.
-      var retArea = (byte*)Marshal.AllocHGlobal(16);
-      
-      var pair4 = ret.description;
-      var (ptr1, len2) = AllocUtf8(pair4);
-      
-      var str26 = ((nint)ptr1);
-      var str37 = ((int)len2);
-      
-      *(int*)(retArea + 12) = str37;
-      *(int*)(retArea + 8) = (int) str26;
-      var pair9 = ret.dependencies;
-      
-      var vec16 = pair9;
-      var len16 = vec16.Count;
-      // Each dependency takes 12 bytes: a name pointer, a name byte length and an optional flag
-      // stored as 0 or 1. For example, 3 dependencies need 36 bytes. The checked multiply throws
-      // OverflowException instead of allocating a wrapped size.
-      var result16 = (byte*)Marshal.AllocHGlobal(checked((int) len16 * 12));
-      for (int i16 = 0; i16 < vec16.Count; i16++) {
-        var e16 = vec16[i16];
-        var base16 = result16 + (i16 * 12);
-        {
-          var (ptr11, len12) = AllocUtf8(e16.pair0);
-          
-          var str14 = ((nint)ptr11);
-          var str15 = ((int)len12);
-          
-          *(int*)(base16 + 4) = str15;
-          *(int*)(base16 + 0) = (int) str14;
-        }
-        *(int*)(base16 + 8) = e16.optional1 ? (int)1 : (int)0;
-      }
-      *(int*)(retArea + 4) = len16;
-      *(int*)(retArea + 0) = (int) result16;
+      // The return area is the record in field order: name, version, authors, description and
+      // dependencies, each a pointer then a byte length or element count (two pointer-sized
+      // slots). It stays allocated until the matching cabi_post export frees it.
+      var retArea = (byte*)Marshal.AllocHGlobal(10 * sizeof(nint));
+      LowerString(retArea, ret.name);
+      LowerString(retArea + 2 * sizeof(nint), ret.version);
+      LowerStrings(retArea + 4 * sizeof(nint), ret.authors);
+      LowerString(retArea + 6 * sizeof(nint), ret.description);
+      LowerStrings(retArea + 8 * sizeof(nint), ret.dependencies);
       return ((nint)retArea);
     }
     
+    private static void LowerString(byte* slot, string value)
+    {
+      var (ptr, len) = AllocUtf8(value);
+      *(nint*)slot = ptr;
+      *(int*)(slot + sizeof(nint)) = len;
+    }
+    
     /// <summary>
-    /// The host calls this after it has read the get-metadata result. It frees every dependency
-    /// name, then the dependency array, then the description, and last the return area itself. The
-    /// return area must be freed last because every other pointer is read out of it.
+    /// Each element is a string of two pointer-sized slots. The checked multiply throws
+    /// OverflowException instead of allocating a wrapped size.
+    /// </summary>
+    private static void LowerStrings(byte* slot, List<string> values)
+    {
+      var count = values?.Count ?? 0;
+      var elements = (byte*)Marshal.AllocHGlobal(checked(count * 2 * sizeof(nint)));
+      for (int i = 0; i < count; i++) {
+        LowerString(elements + i * 2 * sizeof(nint), values![i]);
+      }
+      *(nint*)slot = (nint)elements;
+      *(int*)(slot + sizeof(nint)) = count;
+    }
+    
+    /// <summary>
+    /// The host calls this after it has read the get-metadata result. It frees every string, both
+    /// lists, and last the return area itself. The return area must be freed last because every
+    /// other pointer is read out of it.
     /// </summary>
     [UnmanagedCallersOnly(EntryPoint = "cabi_post_pumpkin:plugin/metadata@0.1.0#get-metadata")]
     public static void cabi_post_wasmExportGetMetadata(nint p0)
     {
-      var ptr0 = *((int*) (p0 + 0));
-      var len0 = *((int*) (p0 + 4));
-      for (int i0 = 0; i0 < len0; i0++) {
-        var base0 = ptr0 + (i0 * 12);
-        var ptr1 = *((int*) (base0 + 0));
-        Marshal.FreeHGlobal(((nint) ptr1));
-      }
-      Marshal.FreeHGlobal(((nint) ptr0));
-      var ptr2 = *((int*) (p0 + 8));
-      Marshal.FreeHGlobal(((nint) ptr2));
+      var area = (byte*)p0;
+      Marshal.FreeHGlobal(*(nint*)area);
+      Marshal.FreeHGlobal(*(nint*)(area + 2 * sizeof(nint)));
+      FreeStrings(area + 4 * sizeof(nint));
+      Marshal.FreeHGlobal(*(nint*)(area + 6 * sizeof(nint)));
+      FreeStrings(area + 8 * sizeof(nint));
       Marshal.FreeHGlobal(p0);
+    }
+    
+    private static void FreeStrings(byte* slot)
+    {
+      var elements = *(byte**)slot;
+      var count = *(int*)(slot + sizeof(nint));
+      for (int i = 0; i < count; i++) {
+        Marshal.FreeHGlobal(*(nint*)(elements + i * 2 * sizeof(nint)));
+      }
+      Marshal.FreeHGlobal((nint)elements);
     }
     
     private static (nint, int) AllocUtf8(string value)
@@ -874,6 +1033,31 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
   /// Internationalization using MiniMessage format with translations.
   /// </summary>
   public interface II18nImports {
+    
+    /// <summary>
+    /// Load the translations of a plugin for a locale
+    /// </summary>
+    public static unsafe void LoadTranslations(string pluginName, string translations, ICommonImports.Locale locale)
+    {
+      var utf8_pluginName = System.Text.Encoding.UTF8.GetBytes(pluginName);
+      var utf8_translations = System.Text.Encoding.UTF8.GetBytes(translations);
+      fixed (byte* ptr_pluginName = utf8_pluginName, ptr_translations = utf8_translations) {
+        I18nImportsInterop.LoadTranslationsWasmInterop.wasmImportLoadTranslations((nint) ptr_pluginName, utf8_pluginName.Length, (nint) ptr_translations, utf8_translations.Length, (int) locale);
+      }
+    }
+    
+    /// <summary>
+    /// Translate a key for a locale; the host returns the key itself where it has no translation
+    /// </summary>
+    public static unsafe string Translate(string key, ICommonImports.Locale locale)
+    {
+      var utf8_key = System.Text.Encoding.UTF8.GetBytes(key);
+      var retArea = stackalloc InteropString[1];
+      fixed (byte* ptr_key = utf8_key) {
+        I18nImportsInterop.TranslateWasmInterop.wasmImportTranslate((nint) ptr_key, utf8_key.Length, (int) locale, (nint) retArea);
+      }
+      return System.Text.Encoding.UTF8.GetString((byte*) retArea[0].Base, retArea[0].Length);
+    }
   }
   
   /// <summary>
@@ -891,6 +1075,25 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       INFO, 
       WARN, 
       ERROR,
+    }
+    /// <summary>
+    /// Log a message at a level
+    /// </summary>
+    public static unsafe void Log(Level level, string message)
+    {
+      var utf8_message = System.Text.Encoding.UTF8.GetBytes(message);
+      fixed (byte* ptr_message = utf8_message) {
+        LoggingImportsInterop.LogWasmInterop.wasmImportLog((int) level, (nint) ptr_message, utf8_message.Length);
+      }
+    }
+    /// <summary>
+    /// Log a tracing event
+    /// </summary>
+    public static unsafe void LogTracing(Span<byte> @event)
+    {
+      fixed (byte* ptr_event = @event) {
+        LoggingImportsInterop.LogTracingWasmInterop.wasmImportLogTracing((nint) ptr_event, @event.Length);
+      }
     }
     /// <summary>
     /// Log a tracing event
@@ -916,6 +1119,51 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
   /// Task scheduling interface for scheduling delayed and repeating tasks
   /// </summary>
   public interface ISchedulerImports {
+    
+    /// <summary>
+    /// Run the task of handlerId once, after delayTicks; returns the task id
+    /// </summary>
+    public static uint ScheduleDelayedTask(uint handlerId, ulong delayTicks)
+    {
+      return (uint) SchedulerImportsInterop.ScheduleDelayedTaskWasmInterop.wasmImportScheduleDelayedTask((int) handlerId, (long) delayTicks);
+    }
+    
+    /// <summary>
+    /// Run the task of handlerId after delayTicks, then every periodTicks; returns the task id
+    /// </summary>
+    public static uint ScheduleRepeatingTask(uint handlerId, ulong delayTicks, ulong periodTicks)
+    {
+      return (uint) SchedulerImportsInterop.ScheduleRepeatingTaskWasmInterop.wasmImportScheduleRepeatingTask((int) handlerId, (long) delayTicks, (long) periodTicks);
+    }
+    
+    public static void CancelTask(uint taskId)
+    {
+      SchedulerImportsInterop.CancelTaskWasmInterop.wasmImportCancelTask((int) taskId);
+    }
+  }
+
+  /// <summary>
+  /// What a handler's export reports to the host when the handler fails.
+  /// </summary>
+  public interface IHandleErrorImports {
+
+    public enum HandlerInvocationError
+    {
+      UNKNOWN_HANDLER,
+    }
+
+    /// <summary>
+    /// The error value a handler failed with: a message, or a HandlerInvocationError.
+    /// </summary>
+    public class HandlerError<T>
+    {
+      public T AsValue { get; }
+
+      public HandlerError(T value)
+      {
+        AsValue = value;
+      }
+    }
   }
 }
 
@@ -926,6 +1174,10 @@ namespace PluginWorld.wit.Exports.pumpkin.plugin.v0_1_0
   /// </summary>
   public class MetadataExportsImpl : PluginWorld.wit.Exports.pumpkin.plugin.v0_1_0.IMetadataExports
   {
+    public static IMetadataExports.PluginMetadata GetMetadata()
+    {
+      return new IMetadataExports.PluginMetadata("greeter", "0.1.0", new List<string> { "greeter authors" }, "Greets players and answers /greet", new List<string>());
+    }
   }
 }
 
@@ -953,7 +1205,7 @@ namespace PluginWorld.Exports
         // The 4-byte result is 0 when OnLoad returned normally. Otherwise it holds the index that
         // WitExceptionStore gave the caught exception.
         var result0 = (int*)Marshal.AllocHGlobal(4);
-        var context = new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IContextImports.Context (((int) p0));
+        var context = new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IContextImports.Context (new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IContextImports.Context.THandle(p0));
         try {
           PluginWorld.PluginWorldExportsImpl.OnLoad(context);
           variantValue = 0;
@@ -969,7 +1221,7 @@ namespace PluginWorld.Exports
         var refCellValue = ((int) p0);
         if (refCellValue != 0)
         {
-          WasmImportDropResource(refCellValue);
+          PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IContextImports.Context.WasmImportDropResource(refCellValue);
         }
         return ((nint)result0);
       }
@@ -998,7 +1250,7 @@ namespace PluginWorld.Exports
         
         int variantValue;
         var result0 = (int*)Marshal.AllocHGlobal(4);
-        var context = new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IContextImports.Context (((int) p0));
+        var context = new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IContextImports.Context (new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IContextImports.Context.THandle(p0));
         try {
           PluginWorld.PluginWorldExportsImpl.OnUnload(context);
           variantValue = 0;
@@ -1014,7 +1266,7 @@ namespace PluginWorld.Exports
         var refCellValue = ((int) p0);
         if (refCellValue != 0)
         {
-          WasmImportDropResource(refCellValue);
+          PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IContextImports.Context.WasmImportDropResource(refCellValue);
         }
         return ((nint)result0);
       }
@@ -1041,19 +1293,20 @@ namespace PluginWorld.Exports
       unsafe
       {
         
-        // The 16-byte result has four words. In word 0, the low byte is 1 for an error and the
-        // next byte is the error case. Word 1 is the returned handle. Words 2 and 3 hold the error
-        // payload.
-        var result0 = (int*)Marshal.AllocHGlobal(16);
-        var result = PluginWorld.PluginWorldExportsImpl.HandleEvent((*((uint*) (p0 + 0))), new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IServerImports.Server (((int) (*((int*) (p0 + 4))))), new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IEventImports.Event (((int) (*((int*) (p0 + 8))))));
-        // Only the event handle is dropped here, after HandleEvent has returned. The server handle
-        // is not dropped by this export.
-        var refCellValue = ((int) (*((int*) (p0 + 8))));
-        if (refCellValue != 0)
-        {
-          WasmImportDropResource(refCellValue);
+        // The argument block is the event id, the server handle, then the event variant at offset
+        // 8. In the result, the low byte of word 0 is 1 for an error and the next byte is the error
+        // case; from offset 8 on comes the returned event, or the error payload.
+        var result0 = (int*)Marshal.AllocHGlobal(8 + Math.Max(2 * sizeof(nint), PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IEventImports.EventInterop.Size));
+        PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IEventImports.Event? result = null;
+        try {
+          result = PluginWorld.PluginWorldExportsImpl.HandleEvent((*((uint*) (p0 + 0))), new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IServerImports.Server (new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IServerImports.Server.THandle(*((int*) (p0 + 4)))), PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IEventImports.EventInterop.LiftEvent((byte*) (p0 + 8)));
+        } catch (System.Exception e) {
+          WitExceptionStore.SetPending(e);
         }
-        result0[1] = (int) (result).handle;
+        // The server handle is not dropped by this export.
+        if (result is not null) {
+          PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IEventImports.EventInterop.LowerEvent(result, (byte*) (result0 + 2));
+        }
         try {
           
           int variantValue2 = 0;
@@ -1067,11 +1320,10 @@ namespace PluginWorld.Exports
               // order.
               temp = 0 << 8;
               var payload3 = typed.TypedValue.AsValue;
-              // For a string error, word 2 is the exported buffer pointer and word 3 is its
-              // length.
-              var ptr = (int*)SharedLowering.ExportSpan(payload3, false);
-              result0[2] = (int) (((int) ptr));
-              result0[3] = (int)(payload3.Length);
+              // For a string error, offset 8 holds the exported buffer pointer, followed by its
+              // byte length.
+              *(nint*)(result0 + 2) = SharedLowering.ExportSpan(payload3, false);
+              *(int*)((byte*)(result0 + 2) + sizeof(nint)) = System.Text.Encoding.UTF8.GetByteCount(payload3);
             } else if (exn is WitException<PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IHandleErrorImports.HandlerError<PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IHandleErrorImports.HandlerInvocationError>> typed4) {
               temp = 1 << 8;
               int innerPayload = ((int) (typed4.TypedValue.AsValue));
@@ -1105,11 +1357,17 @@ namespace PluginWorld.Exports
       {
         
         // These byte reads match the layout written by handle-event: byte 0 is the error flag and
-        // byte 1 is the case. Only case 2 stores an exception-store index, at offset 8, which is
-        // word 2.
+        // byte 1 is the case. Case 0 exported a string at offset 8; case 2 stores an
+        // exception-store index there.
+        if ((*((byte*) (p0 + 0))) == 0) {
+          PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IEventImports.EventInterop.FreeEvent((byte*) (p0 + 8));
+        }
         if ((*((byte*) (p0 + 0))) == 1) {
           switch ((*((byte*) (p0 + 1)))) {
-            case 0:
+            case 0: {
+              Marshal.FreeHGlobal(*((nint*) (p0 + 8)));
+              break;
+            }
             case 1: {
               break;
             }
@@ -1130,15 +1388,22 @@ namespace PluginWorld.Exports
       unsafe
       {
         
-        var result0 = (int*)Marshal.AllocHGlobal(16);
+        // The low byte of word 0 is 1 for an error and the next byte is the error case; word 1 is
+        // the result code; from offset 8 on comes the error payload.
+        var result0 = (int*)Marshal.AllocHGlobal(8 + 2 * sizeof(nint));
         // The arguments wrapper is built before the call. Of the four handles, only the server
         // handle is dropped here; the sender and the arguments are not.
-        var args = new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.ICommandImports.ConsumedArgs (((int) p3));
-        var result = PluginWorld.PluginWorldExportsImpl.HandleCommand(((uint) p0), new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.ICommandImports.CommandSender (((int) p1)), new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IServerImports.Server (((int) p2)), args);
+        var args = new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.ICommandImports.ConsumedArgs (new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.ICommandImports.ConsumedArgs.THandle(p3));
+        int result = 0;
+        try {
+          result = PluginWorld.PluginWorldExportsImpl.HandleCommand(((uint) p0), new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.ICommandImports.CommandSender (new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.ICommandImports.CommandSender.THandle(p1)), new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IServerImports.Server (new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IServerImports.Server.THandle(p2)), args);
+        } catch (System.Exception e) {
+          WitExceptionStore.SetPending(e);
+        }
         var refCellValue = ((int) p2);
         if (refCellValue != 0)
         {
-          WasmImportDropResource(refCellValue);
+          PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IServerImports.Server.WasmImportDropResource(refCellValue);
         }
         result0[1] = (int) (result);
         try {
@@ -1151,9 +1416,8 @@ namespace PluginWorld.Exports
             if (exn is WitException<PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IHandleErrorImports.HandlerError<string>> typed) {
               temp = 0 << 8;
               var payload2 = typed.TypedValue.AsValue;
-              var ptr = (int*)SharedLowering.ExportSpan(payload2, false);
-              result0[2] = (int) (((int) ptr));
-              result0[3] = (int)(payload2.Length);
+              *(nint*)(result0 + 2) = SharedLowering.ExportSpan(payload2, false);
+              *(int*)((byte*)(result0 + 2) + sizeof(nint)) = System.Text.Encoding.UTF8.GetByteCount(payload2);
             } else if (exn is WitException<PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IHandleErrorImports.HandlerError<PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IHandleErrorImports.HandlerInvocationError>> typed3) {
               temp = 1 << 8;
               int innerPayload = ((int) (typed3.TypedValue.AsValue));
@@ -1184,10 +1448,14 @@ namespace PluginWorld.Exports
       unsafe
       {
         
-        // The layout is the same as for handle-event: only case 2 carries a store index in word 2.
+        // The error layout is the same as for handle-event: case 0 exported a string at offset 8,
+        // case 2 carries a store index there.
         if ((*((byte*) (p0 + 0))) == 1) {
           switch ((*((byte*) (p0 + 1)))) {
-            case 0:
+            case 0: {
+              Marshal.FreeHGlobal(*((nint*) (p0 + 8)));
+              break;
+            }
             case 1: {
               break;
             }
@@ -1206,7 +1474,7 @@ namespace PluginWorld.Exports
     public static void wasmExportHandleTask(int p0, int p1)
     {
       // The server handle is passed through and is not dropped by this export.
-      PluginWorld.PluginWorldExportsImpl.HandleTask(((uint) p0), new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IServerImports.Server (((int) p1)));
+      PluginWorld.PluginWorldExportsImpl.HandleTask(((uint) p0), new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IServerImports.Server (new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IServerImports.Server.THandle(p1)));
     }
   }
 }

@@ -123,4 +123,37 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
         }
 
     }
+
+    public partial interface IBlockEntityImports
+    {
+        public partial class BlockEntityType
+        {
+            private readonly object? value;
+
+            internal BlockEntityType(byte tag, object? value)
+            {
+                this.Tag = tag;
+                this.value = value;
+            }
+        }
+
+        public partial class BlockEntity
+        {
+            /// <summary>
+            /// Zero marks a released handle; Dispose relies on this to drop at most once.
+            /// </summary>
+            internal int handle;
+
+            [DllImport("pumpkin:plugin/block-entity@0.1.0", EntryPoint = "[resource-drop]block-entity"), WasmImportLinkage]
+            internal static extern void WasmImportDropResource(int p0);
+        }
+
+        public partial class CommandBlockEntity
+        {
+            internal int handle;
+
+            [DllImport("pumpkin:plugin/block-entity@0.1.0", EntryPoint = "[resource-drop]command-block-entity"), WasmImportLinkage]
+            internal static extern void WasmImportDropResource(int p0);
+        }
+    }
 }

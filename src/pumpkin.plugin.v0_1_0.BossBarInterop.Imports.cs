@@ -124,4 +124,18 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
         }
 
     }
+
+    public partial interface IBossBarImports
+    {
+        public partial class BossBar
+        {
+            /// <summary>
+            /// Zero marks a released handle; Dispose relies on this to drop at most once.
+            /// </summary>
+            internal int handle;
+
+            [DllImport("pumpkin:plugin/boss-bar@0.1.0", EntryPoint = "[resource-drop]boss-bar"), WasmImportLinkage]
+            internal static extern void WasmImportDropResource(int p0);
+        }
+    }
 }

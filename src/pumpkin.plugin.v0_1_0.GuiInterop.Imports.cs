@@ -44,6 +44,18 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
                 /// </summary>
                 [DllImport("pumpkin:plugin/gui@0.1.0", EntryPoint = "[method]gui.get-item"), WasmImportLinkage]
                 public static extern void wasmImportGetItem(int p0, int p1, IntPtr p2);
+
+                /// <summary>
+                /// The optional item as the host writes it: a flag byte (1 = an item follows), then
+                /// the item's registry key (pointer and byte length) and its count.
+                /// </summary>
+                [StructLayout(LayoutKind.Sequential)]
+                public struct ReturnArea
+                {
+                    public byte IsSome;
+                    public InteropString RegistryKey;
+                    public byte Count;
+                }
             }
 
             public static class GetSizeWasmInterop

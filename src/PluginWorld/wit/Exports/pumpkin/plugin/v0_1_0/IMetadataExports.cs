@@ -18,7 +18,14 @@ namespace PluginWorld.wit.Exports.pumpkin.plugin.v0_1_0
             /// dependencies lists the names of other plugins by string.
             /// </summary>
             public System.Collections.Generic.List<string> dependencies;
-            public PluginMetadata(string name, string version, System.Collections.Generic.List<string> authors, string description, System.Collections.Generic.List<string> dependencies) => throw null;
+            public PluginMetadata(string name, string version, System.Collections.Generic.List<string> authors, string description, System.Collections.Generic.List<string> dependencies)
+            {
+                this.name = name;
+                this.version = version;
+                this.authors = authors;
+                this.description = description;
+                this.dependencies = dependencies;
+            }
         }
     }
 }

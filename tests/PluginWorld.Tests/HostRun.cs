@@ -1,0 +1,20 @@
+using Host;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PluginWorld.Tests;
+
+/// <summary>
+/// Runs console lines through the stand-in host with the plugin loaded, in a fresh state.
+/// </summary>
+public static class HostRun
+{
+    public static string Run(params string[] lines) => RunIn(Path.Combine(Path.GetTempPath(), "plugin-tests", Guid.NewGuid().ToString()), lines);
+
+    public static string RunIn(string dataRoot, params string[] lines)
+    {
+        var output = new StringWriter();
+        new HostConsole(output, dataRoot).Run(new StringReader(string.Join("\n", lines)));
+        return output.ToString();
+    }
+}
