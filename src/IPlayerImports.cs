@@ -70,7 +70,12 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
             
             public string GetId() => throw null;
             
-            public string GetName() => throw null;
+            public unsafe string GetName()
+            {
+                var retArea = stackalloc InteropString[1];
+                PlayerImportsInterop.Player.GetNameWasmInterop.wasmImportGetName(Handle, (nint) retArea);
+                return System.Text.Encoding.UTF8.GetString((byte*) retArea[0].Base, retArea[0].Length);
+            }
             
             public (double, double, double) GetPosition() => throw null;
             

@@ -68,7 +68,10 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
             
             public IServerImports.Difficulty GetDifficulty() => throw null;
             
-            public uint GetPlayerCount() => throw null;
+            public uint GetPlayerCount()
+            {
+                return (uint) ServerImportsInterop.Server.GetPlayerCountWasmInterop.wasmImportGetPlayerCount(Handle);
+            }
             
             public double GetMspt() => throw null;
             
@@ -96,7 +99,14 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
             
             public IWorldImports.World CreateWorld(string name, IServerImports.Dimension dimension) => throw null;
             
-            public void Broadcast(string message) => throw null;
+            public unsafe void Broadcast(string message)
+            {
+                var utf8_message = System.Text.Encoding.UTF8.GetBytes(message);
+                fixed (byte* ptr_message = utf8_message)
+                {
+                    ServerImportsInterop.Server.BroadcastWasmInterop.wasmImportBroadcast(Handle, (nint) ptr_message, utf8_message.Length);
+                }
+            }
             
             public void BroadcastTabListHeaderFooter(ITextImports.TextComponent header, ITextImports.TextComponent footer) => throw null;
             

@@ -39,7 +39,14 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
                 }
             }
             
-            public static ITextImports.TextComponent Text(string plain) => throw null;
+            public static unsafe ITextImports.TextComponent Text(string plain)
+            {
+                var utf8_plain = System.Text.Encoding.UTF8.GetBytes(plain);
+                fixed (byte* ptr_plain = utf8_plain)
+                {
+                    return new TextComponent(new THandle(TextImportsInterop.TextComponent.TextWasmInterop.wasmImportText((nint) ptr_plain, utf8_plain.Length)));
+                }
+            }
             
             /// <summary>
             /// The components in the with list fill in the arguments of the translation key, in

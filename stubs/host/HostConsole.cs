@@ -38,13 +38,21 @@ public unsafe partial class HostConsole
     [UnmanagedCallersOnly]
     private static void Print(byte* line) => current?.WriteLine(Marshal.PtrToStringUTF8((nint)line));
 
-    public void Run(TextReader input)
+    /// <summary>
+    /// A host in its first state, printing to this console's output, with no plugin loaded yet.
+    /// </summary>
+    public void Start()
     {
         InstallResolver();
         current = output;
         Native.host_set_printer(&Print);
         Native.host_reset();
         Native.host_set_data_folder(dataRoot);
+    }
+
+    public void Run(TextReader input)
+    {
+        Start();
         Load();
         string? line;
         while ((line = input.ReadLine()) != null && line.Trim() != "stop")

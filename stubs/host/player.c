@@ -38,3 +38,9 @@ API int host_player_handle(int player) { return table_add(&player_table, player)
 
 void player_drop(int handle) IMPORT("[resource-drop]player");
 void player_drop(int handle) { table_drop(&player_table, handle); }
+
+void player_get_name(int handle, str_t *ret) IMPORT("[method]player.get-name");
+void player_get_name(int handle, str_t *ret) {
+    int p = table_get(&player_table, handle);
+    *ret = copy_out(p >= 0 ? players[p].name : "");
+}
