@@ -56,12 +56,25 @@ extern world_t worlds[MAX_OBJECTS];
 extern int world_count;
 extern table_t world_table;
 
-typedef struct { char *text; int children[32]; int child_count; } text_t;
+/* A text (or a translation key with its arguments), its children, style, click and hover; texts
+ * are referred to by index. Styles are -1 while unset; color_kind 0 none, 1 named, 2 rgb. */
+typedef struct {
+    char *text; int children[32]; int child_count;
+    char *translate; int with[16]; int with_count;
+    int color_kind, color;
+    signed char bold, italic, underlined, strikethrough, obfuscated;
+    char *insertion, *font;
+    int has_shadow; uint8_t shadow[4];          /* a, r, g, b */
+    const char *click; char *click_value;       /* action name, or NULL */
+    const char *hover; int hover_text;          /* show_text/show_entity name: index, -1 none */
+    char *hover_item, *hover_type, *hover_id;
+} text_t;
 extern text_t texts[MAX_OBJECTS * 4];
 extern int text_count;
 extern table_t text_table;
 int text_new(const char *plain);
 void text_plain(int text, char *buf, int size);  /* the text and its children's, in order */
+void host_text_plain(int handle, char *buf, int size);  /* the same by handle; "" for one not held */
 
 extern table_t server_table;
 
