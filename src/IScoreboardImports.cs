@@ -21,7 +21,17 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
             public ICommonImports.NamedColor color;
             public ITextImports.TextComponent prefix;
             public ITextImports.TextComponent suffix;
-            public TeamSettings(ITextImports.TextComponent displayName, bool friendlyFire, bool seeFriendlyInvisibles, IScoreboardImports.NametagVisibility nametagVisibility, IScoreboardImports.CollisionRule collisionRule, ICommonImports.NamedColor color, ITextImports.TextComponent prefix, ITextImports.TextComponent suffix) => throw null;
+            public TeamSettings(ITextImports.TextComponent displayName, bool friendlyFire, bool seeFriendlyInvisibles, IScoreboardImports.NametagVisibility nametagVisibility, IScoreboardImports.CollisionRule collisionRule, ICommonImports.NamedColor color, ITextImports.TextComponent prefix, ITextImports.TextComponent suffix)
+            {
+                this.displayName = displayName;
+                this.friendlyFire = friendlyFire;
+                this.seeFriendlyInvisibles = seeFriendlyInvisibles;
+                this.nametagVisibility = nametagVisibility;
+                this.collisionRule = collisionRule;
+                this.color = color;
+                this.prefix = prefix;
+                this.suffix = suffix;
+            }
         }
         
         /// <summary>
@@ -61,32 +71,118 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
                 }
             }
             
-            public void AddObjective(string name, ITextImports.TextComponent displayName, IScoreboardImports.RenderType renderType) => throw null;
+            public unsafe void AddObjective(string name, ITextImports.TextComponent displayName, IScoreboardImports.RenderType renderType)
+            {
+                var utf8_name = System.Text.Encoding.UTF8.GetBytes(name);
+                fixed (byte* ptr_name = utf8_name)
+                {
+                    ScoreboardImportsInterop.Scoreboard.AddObjectiveWasmInterop.wasmImportAddObjective(Handle, (nint) ptr_name, utf8_name.Length, displayName.Handle, (int) renderType);
+                }
+            }
             
-            public void RemoveObjective(string name) => throw null;
+            public unsafe void RemoveObjective(string name)
+            {
+                var utf8_name = System.Text.Encoding.UTF8.GetBytes(name);
+                fixed (byte* ptr_name = utf8_name)
+                {
+                    ScoreboardImportsInterop.Scoreboard.RemoveObjectiveWasmInterop.wasmImportRemoveObjective(Handle, (nint) ptr_name, utf8_name.Length);
+                }
+            }
             
             /// <summary>
             /// objectiveName names the objective to show in the slot, matching the name passed to
             /// AddObjective.
             /// </summary>
-            public void SetDisplaySlot(IScoreboardImports.DisplaySlot slot, string objectiveName) => throw null;
+            public unsafe void SetDisplaySlot(IScoreboardImports.DisplaySlot slot, string objectiveName)
+            {
+                var utf8_objectiveName = System.Text.Encoding.UTF8.GetBytes(objectiveName);
+                fixed (byte* ptr_objectiveName = utf8_objectiveName)
+                {
+                    ScoreboardImportsInterop.Scoreboard.SetDisplaySlotWasmInterop.wasmImportSetDisplaySlot(Handle, (int) slot, (nint) ptr_objectiveName, utf8_objectiveName.Length);
+                }
+            }
             
             /// <summary>
             /// entityName is a plain string key, so it need not be a player name.
             /// </summary>
-            public void UpdateScore(string entityName, string objectiveName, int value) => throw null;
+            public unsafe void UpdateScore(string entityName, string objectiveName, int value)
+            {
+                var utf8_entityName = System.Text.Encoding.UTF8.GetBytes(entityName);
+                var utf8_objectiveName = System.Text.Encoding.UTF8.GetBytes(objectiveName);
+                fixed (byte* ptr_entityName = utf8_entityName)
+                {
+                    fixed (byte* ptr_objectiveName = utf8_objectiveName)
+                    {
+                        ScoreboardImportsInterop.Scoreboard.UpdateScoreWasmInterop.wasmImportUpdateScore(Handle, (nint) ptr_entityName, utf8_entityName.Length, (nint) ptr_objectiveName, utf8_objectiveName.Length, value);
+                    }
+                }
+            }
             
-            public void RemoveScore(string entityName, string objectiveName) => throw null;
+            public unsafe void RemoveScore(string entityName, string objectiveName)
+            {
+                var utf8_entityName = System.Text.Encoding.UTF8.GetBytes(entityName);
+                var utf8_objectiveName = System.Text.Encoding.UTF8.GetBytes(objectiveName);
+                fixed (byte* ptr_entityName = utf8_entityName)
+                {
+                    fixed (byte* ptr_objectiveName = utf8_objectiveName)
+                    {
+                        ScoreboardImportsInterop.Scoreboard.RemoveScoreWasmInterop.wasmImportRemoveScore(Handle, (nint) ptr_entityName, utf8_entityName.Length, (nint) ptr_objectiveName, utf8_objectiveName.Length);
+                    }
+                }
+            }
             
-            public void CreateTeam(string name, IScoreboardImports.TeamSettings settings) => throw null;
+            public unsafe void CreateTeam(string name, IScoreboardImports.TeamSettings settings)
+            {
+                var utf8_name = System.Text.Encoding.UTF8.GetBytes(name);
+                fixed (byte* ptr_name = utf8_name)
+                {
+                    ScoreboardImportsInterop.Scoreboard.CreateTeamWasmInterop.wasmImportCreateTeam(Handle, (nint) ptr_name, utf8_name.Length, settings.displayName.Handle, settings.friendlyFire ? 1 : 0, settings.seeFriendlyInvisibles ? 1 : 0, (int) settings.nametagVisibility, (int) settings.collisionRule, (int) settings.color, settings.prefix.Handle, settings.suffix.Handle);
+                }
+            }
             
-            public void RemoveTeam(string name) => throw null;
+            public unsafe void RemoveTeam(string name)
+            {
+                var utf8_name = System.Text.Encoding.UTF8.GetBytes(name);
+                fixed (byte* ptr_name = utf8_name)
+                {
+                    ScoreboardImportsInterop.Scoreboard.RemoveTeamWasmInterop.wasmImportRemoveTeam(Handle, (nint) ptr_name, utf8_name.Length);
+                }
+            }
             
-            public void UpdateTeam(string name, IScoreboardImports.TeamSettings settings) => throw null;
+            public unsafe void UpdateTeam(string name, IScoreboardImports.TeamSettings settings)
+            {
+                var utf8_name = System.Text.Encoding.UTF8.GetBytes(name);
+                fixed (byte* ptr_name = utf8_name)
+                {
+                    ScoreboardImportsInterop.Scoreboard.UpdateTeamWasmInterop.wasmImportUpdateTeam(Handle, (nint) ptr_name, utf8_name.Length, settings.displayName.Handle, settings.friendlyFire ? 1 : 0, settings.seeFriendlyInvisibles ? 1 : 0, (int) settings.nametagVisibility, (int) settings.collisionRule, (int) settings.color, settings.prefix.Handle, settings.suffix.Handle);
+                }
+            }
             
-            public void AddPlayerToTeam(string teamName, string playerName) => throw null;
+            public unsafe void AddPlayerToTeam(string teamName, string playerName)
+            {
+                var utf8_teamName = System.Text.Encoding.UTF8.GetBytes(teamName);
+                var utf8_playerName = System.Text.Encoding.UTF8.GetBytes(playerName);
+                fixed (byte* ptr_teamName = utf8_teamName)
+                {
+                    fixed (byte* ptr_playerName = utf8_playerName)
+                    {
+                        ScoreboardImportsInterop.Scoreboard.AddPlayerToTeamWasmInterop.wasmImportAddPlayerToTeam(Handle, (nint) ptr_teamName, utf8_teamName.Length, (nint) ptr_playerName, utf8_playerName.Length);
+                    }
+                }
+            }
             
-            public void RemovePlayerFromTeam(string teamName, string playerName) => throw null;
+            public unsafe void RemovePlayerFromTeam(string teamName, string playerName)
+            {
+                var utf8_teamName = System.Text.Encoding.UTF8.GetBytes(teamName);
+                var utf8_playerName = System.Text.Encoding.UTF8.GetBytes(playerName);
+                fixed (byte* ptr_teamName = utf8_teamName)
+                {
+                    fixed (byte* ptr_playerName = utf8_playerName)
+                    {
+                        ScoreboardImportsInterop.Scoreboard.RemovePlayerFromTeamWasmInterop.wasmImportRemovePlayerFromTeam(Handle, (nint) ptr_teamName, utf8_teamName.Length, (nint) ptr_playerName, utf8_playerName.Length);
+                    }
+                }
+            }
         }
         
         public enum CollisionRule : int

@@ -22,7 +22,19 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
             public bool isFullCube;
             public IWorldImports.PistonBehavior pistonBehavior;
             public bool hasRandomTicks;
-            public BlockState(ushort id, byte luminance, byte opacity, float hardness, bool isAir, bool isLiquid, bool isSolid, bool isFullCube, IWorldImports.PistonBehavior pistonBehavior, bool hasRandomTicks) => throw null;
+            public BlockState(ushort id, byte luminance, byte opacity, float hardness, bool isAir, bool isLiquid, bool isSolid, bool isFullCube, IWorldImports.PistonBehavior pistonBehavior, bool hasRandomTicks)
+            {
+                this.id = id;
+                this.luminance = luminance;
+                this.opacity = opacity;
+                this.hardness = hardness;
+                this.isAir = isAir;
+                this.isLiquid = isLiquid;
+                this.isSolid = isSolid;
+                this.isFullCube = isFullCube;
+                this.pistonBehavior = pistonBehavior;
+                this.hasRandomTicks = hasRandomTicks;
+            }
         }
         
         /// <summary>
@@ -32,7 +44,10 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
         public struct BlockStateId
         {
             public ushort id;
-            public BlockStateId(ushort id) => throw null;
+            public BlockStateId(ushort id)
+            {
+                this.id = id;
+            }
         }
         
         public struct BlockPos
@@ -40,14 +55,23 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
             public int x;
             public int y;
             public int z;
-            public BlockPos(int x, int y, int z) => throw null;
+            public BlockPos(int x, int y, int z)
+            {
+                this.x = x;
+                this.y = y;
+                this.z = z;
+            }
         }
         
         public struct RaycastResult
         {
             public IWorldImports.BlockPos pos;
             public IWorldImports.BlockDirection face;
-            public RaycastResult(IWorldImports.BlockPos pos, IWorldImports.BlockDirection face) => throw null;
+            public RaycastResult(IWorldImports.BlockPos pos, IWorldImports.BlockDirection face)
+            {
+                this.pos = pos;
+                this.face = face;
+            }
         }
         
         public class Entity : System.IDisposable
@@ -86,89 +110,218 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
             /// <summary>
             /// This numeric id is distinct from GetUuid, and Player.GetId returns a string.
             /// </summary>
-            public uint GetId() => throw null;
+            public uint GetId()
+            {
+                return (uint) WorldImportsInterop.Entity.GetIdWasmInterop.wasmImportGetId(Handle);
+            }
             
-            public string GetUuid() => throw null;
+            public unsafe string GetUuid()
+            {
+                var retArea = stackalloc InteropString[1];
+                WorldImportsInterop.Entity.GetUuidWasmInterop.wasmImportGetUuid(Handle, (nint) retArea);
+                return System.Text.Encoding.UTF8.GetString((byte*) retArea[0].Base, retArea[0].Length);
+            }
             
             /// <summary>
             /// This GetType hides object.GetType, so calling it on an Entity returns the host's
             /// type string, not a System.Type.
             /// </summary>
-            public string GetType() => throw null;
+            public unsafe string GetType()
+            {
+                var retArea = stackalloc InteropString[1];
+                WorldImportsInterop.Entity.GetTypeWasmInterop.wasmImportGetType(Handle, (nint) retArea);
+                return System.Text.Encoding.UTF8.GetString((byte*) retArea[0].Base, retArea[0].Length);
+            }
             
-            public (double, double, double) GetPosition() => throw null;
+            public unsafe (double, double, double) GetPosition()
+            {
+                var retArea = stackalloc double[3];
+                WorldImportsInterop.Entity.GetPositionWasmInterop.wasmImportGetPosition(Handle, (nint) retArea);
+                return (retArea[0], retArea[1], retArea[2]);
+            }
             
-            public IWorldImports.World GetWorld() => throw null;
+            public IWorldImports.World GetWorld()
+            {
+                return new IWorldImports.World(new IWorldImports.World.THandle(WorldImportsInterop.Entity.GetWorldWasmInterop.wasmImportGetWorld(Handle)));
+            }
             
-            public float GetYaw() => throw null;
+            public float GetYaw()
+            {
+                return WorldImportsInterop.Entity.GetYawWasmInterop.wasmImportGetYaw(Handle);
+            }
             
-            public float GetPitch() => throw null;
+            public float GetPitch()
+            {
+                return WorldImportsInterop.Entity.GetPitchWasmInterop.wasmImportGetPitch(Handle);
+            }
             
-            public float GetHeadYaw() => throw null;
+            public float GetHeadYaw()
+            {
+                return WorldImportsInterop.Entity.GetHeadYawWasmInterop.wasmImportGetHeadYaw(Handle);
+            }
             
-            public bool IsOnGround() => throw null;
+            public bool IsOnGround()
+            {
+                return WorldImportsInterop.Entity.IsOnGroundWasmInterop.wasmImportIsOnGround(Handle) != 0;
+            }
             
-            public bool IsSneaking() => throw null;
+            public bool IsSneaking()
+            {
+                return WorldImportsInterop.Entity.IsSneakingWasmInterop.wasmImportIsSneaking(Handle) != 0;
+            }
             
-            public void SetSneaking(bool sneaking) => throw null;
+            public void SetSneaking(bool sneaking)
+            {
+                WorldImportsInterop.Entity.SetSneakingWasmInterop.wasmImportSetSneaking(Handle, sneaking ? 1 : 0);
+            }
             
-            public bool IsSprinting() => throw null;
+            public bool IsSprinting()
+            {
+                return WorldImportsInterop.Entity.IsSprintingWasmInterop.wasmImportIsSprinting(Handle) != 0;
+            }
             
-            public void SetSprinting(bool sprinting) => throw null;
+            public void SetSprinting(bool sprinting)
+            {
+                WorldImportsInterop.Entity.SetSprintingWasmInterop.wasmImportSetSprinting(Handle, sprinting ? 1 : 0);
+            }
             
-            public bool IsSwimming() => throw null;
+            public bool IsSwimming()
+            {
+                return WorldImportsInterop.Entity.IsSwimmingWasmInterop.wasmImportIsSwimming(Handle) != 0;
+            }
             
-            public void SetSwimming(bool swimming) => throw null;
+            public void SetSwimming(bool swimming)
+            {
+                WorldImportsInterop.Entity.SetSwimmingWasmInterop.wasmImportSetSwimming(Handle, swimming ? 1 : 0);
+            }
             
-            public bool IsInvisible() => throw null;
+            public bool IsInvisible()
+            {
+                return WorldImportsInterop.Entity.IsInvisibleWasmInterop.wasmImportIsInvisible(Handle) != 0;
+            }
             
-            public void SetInvisible(bool invisible) => throw null;
+            public void SetInvisible(bool invisible)
+            {
+                WorldImportsInterop.Entity.SetInvisibleWasmInterop.wasmImportSetInvisible(Handle, invisible ? 1 : 0);
+            }
             
-            public bool IsGlowing() => throw null;
+            public bool IsGlowing()
+            {
+                return WorldImportsInterop.Entity.IsGlowingWasmInterop.wasmImportIsGlowing(Handle) != 0;
+            }
             
-            public void SetGlowing(bool glowing) => throw null;
+            public void SetGlowing(bool glowing)
+            {
+                WorldImportsInterop.Entity.SetGlowingWasmInterop.wasmImportSetGlowing(Handle, glowing ? 1 : 0);
+            }
             
-            public bool IsFallFlying() => throw null;
+            public bool IsFallFlying()
+            {
+                return WorldImportsInterop.Entity.IsFallFlyingWasmInterop.wasmImportIsFallFlying(Handle) != 0;
+            }
             
-            public void SetFallFlying(bool fallFlying) => throw null;
+            public void SetFallFlying(bool fallFlying)
+            {
+                WorldImportsInterop.Entity.SetFallFlyingWasmInterop.wasmImportSetFallFlying(Handle, fallFlying ? 1 : 0);
+            }
             
-            public bool IsOnFire() => throw null;
+            public bool IsOnFire()
+            {
+                return WorldImportsInterop.Entity.IsOnFireWasmInterop.wasmImportIsOnFire(Handle) != 0;
+            }
             
-            public void SetOnFire(bool onFire) => throw null;
+            public void SetOnFire(bool onFire)
+            {
+                WorldImportsInterop.Entity.SetOnFireWasmInterop.wasmImportSetOnFire(Handle, onFire ? 1 : 0);
+            }
             
-            public void Teleport((double, double, double) pos, IWorldImports.World worldRef) => throw null;
+            public void Teleport((double, double, double) pos, IWorldImports.World worldRef)
+            {
+                WorldImportsInterop.Entity.TeleportWasmInterop.wasmImportTeleport(Handle, pos.Item1, pos.Item2, pos.Item3, worldRef.Handle);
+            }
             
-            public void SetVelocity((double, double, double) velocity) => throw null;
+            public void SetVelocity((double, double, double) velocity)
+            {
+                WorldImportsInterop.Entity.SetVelocityWasmInterop.wasmImportSetVelocity(Handle, velocity.Item1, velocity.Item2, velocity.Item3);
+            }
             
-            public (double, double, double) GetVelocity() => throw null;
+            public unsafe (double, double, double) GetVelocity()
+            {
+                var retArea = stackalloc double[3];
+                WorldImportsInterop.Entity.GetVelocityWasmInterop.wasmImportGetVelocity(Handle, (nint) retArea);
+                return (retArea[0], retArea[1], retArea[2]);
+            }
             
-            public ICommonImports.EntityPose GetPose() => throw null;
+            public ICommonImports.EntityPose GetPose()
+            {
+                return (ICommonImports.EntityPose) WorldImportsInterop.Entity.GetPoseWasmInterop.wasmImportGetPose(Handle);
+            }
             
-            public ITextImports.TextComponent GetName() => throw null;
+            public ITextImports.TextComponent GetName()
+            {
+                return new ITextImports.TextComponent(new ITextImports.TextComponent.THandle(WorldImportsInterop.Entity.GetNameWasmInterop.wasmImportGetName(Handle)));
+            }
             
-            public void SetCustomName(ITextImports.TextComponent name) => throw null;
+            public void SetCustomName(ITextImports.TextComponent name)
+            {
+                WorldImportsInterop.Entity.SetCustomNameWasmInterop.wasmImportSetCustomName(Handle, name.Handle);
+            }
             
-            public ITextImports.TextComponent GetCustomName() => throw null;
+            public unsafe ITextImports.TextComponent GetCustomName()
+            {
+                // An option: a flag byte, then the text handle at offset 4; none gives null.
+                var retArea = stackalloc int[2];
+                WorldImportsInterop.Entity.GetCustomNameWasmInterop.wasmImportGetCustomName(Handle, (nint) retArea);
+                return *(byte*) retArea != 0 ? new ITextImports.TextComponent(new ITextImports.TextComponent.THandle(retArea[1])) : null!;
+            }
             
-            public void SetCustomNameVisible(bool visible) => throw null;
+            public void SetCustomNameVisible(bool visible)
+            {
+                WorldImportsInterop.Entity.SetCustomNameVisibleWasmInterop.wasmImportSetCustomNameVisible(Handle, visible ? 1 : 0);
+            }
             
-            public bool IsCustomNameVisible() => throw null;
+            public bool IsCustomNameVisible()
+            {
+                return WorldImportsInterop.Entity.IsCustomNameVisibleWasmInterop.wasmImportIsCustomNameVisible(Handle) != 0;
+            }
             
-            public bool IsInvulnerable() => throw null;
+            public bool IsInvulnerable()
+            {
+                return WorldImportsInterop.Entity.IsInvulnerableWasmInterop.wasmImportIsInvulnerable(Handle) != 0;
+            }
             
-            public void SetInvulnerable(bool invulnerable) => throw null;
+            public void SetInvulnerable(bool invulnerable)
+            {
+                WorldImportsInterop.Entity.SetInvulnerableWasmInterop.wasmImportSetInvulnerable(Handle, invulnerable ? 1 : 0);
+            }
             
-            public int GetFireTicks() => throw null;
+            public int GetFireTicks()
+            {
+                return WorldImportsInterop.Entity.GetFireTicksWasmInterop.wasmImportGetFireTicks(Handle);
+            }
             
-            public void SetFireTicks(int ticks) => throw null;
+            public void SetFireTicks(int ticks)
+            {
+                WorldImportsInterop.Entity.SetFireTicksWasmInterop.wasmImportSetFireTicks(Handle, ticks);
+            }
             
-            public void Remove() => throw null;
+            public void Remove()
+            {
+                WorldImportsInterop.Entity.RemoveWasmInterop.wasmImportRemove(Handle);
+            }
             
             /// <summary>
             /// A null result means the ray reached maxDistance without hitting a block.
             /// fluidHandling controls whether fluids count as hits.
             /// </summary>
-            public IWorldImports.RaycastResult? Raycast(double maxDistance, bool fluidHandling) => throw null;
+            public unsafe IWorldImports.RaycastResult? Raycast(double maxDistance, bool fluidHandling)
+            {
+                // An option: a flag byte, then x, y, z as ints from offset 4 and the face as a byte at offset 16.
+                var retArea = stackalloc int[5];
+                WorldImportsInterop.Entity.RaycastWasmInterop.wasmImportRaycast(Handle, maxDistance, fluidHandling ? 1 : 0, (nint) retArea);
+                if (*(byte*) retArea == 0) return null;
+                return new IWorldImports.RaycastResult(new IWorldImports.BlockPos(retArea[1], retArea[2], retArea[3]), (IWorldImports.BlockDirection) (*(byte*) (retArea + 4)));
+            }
         }
         
         public class World : System.IDisposable
@@ -204,66 +357,155 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
                 }
             }
             
-            public string GetId() => throw null;
+            public unsafe string GetId()
+            {
+                var retArea = stackalloc InteropString[1];
+                WorldImportsInterop.World.GetIdWasmInterop.wasmImportGetId(Handle, (nint) retArea);
+                return System.Text.Encoding.UTF8.GetString((byte*) retArea[0].Base, retArea[0].Length);
+            }
             
             /// <summary>
             /// This returns only the state id; GetBlockState gives the full set of properties.
             /// </summary>
-            public ushort GetBlockStateId(IWorldImports.BlockPos pos) => throw null;
+            public ushort GetBlockStateId(IWorldImports.BlockPos pos)
+            {
+                return (ushort) WorldImportsInterop.World.GetBlockStateIdWasmInterop.wasmImportGetBlockStateId(Handle, pos.x, pos.y, pos.z);
+            }
             
-            public IWorldImports.BlockState GetBlockState(IWorldImports.BlockPos pos) => throw null;
+            public unsafe IWorldImports.BlockState GetBlockState(IWorldImports.BlockPos pos)
+            {
+                // id (2 bytes), luminance, opacity, hardness (float at 4), then one byte each from offset 8:
+                // isAir, isLiquid, isSolid, isFullCube, pistonBehavior, hasRandomTicks.
+                var retArea = stackalloc byte[16];
+                WorldImportsInterop.World.GetBlockStateWasmInterop.wasmImportGetBlockState(Handle, pos.x, pos.y, pos.z, (nint) retArea);
+                return new IWorldImports.BlockState(*(ushort*) retArea, retArea[2], retArea[3], *(float*) (retArea + 4), retArea[8] != 0, retArea[9] != 0,
+                    retArea[10] != 0, retArea[11] != 0, (IWorldImports.PistonBehavior) retArea[12], retArea[13] != 0);
+            }
             
             /// <summary>
             /// updateFlags is a bit set of BlockFlags values. For example, NOTIFY_NEIGHBORS |
             /// NOTIFY_LISTENERS is 1 + 2 = 3.
             /// </summary>
-            public void SetBlockState(IWorldImports.BlockPos pos, ushort state, IWorldImports.BlockFlags updateFlags) => throw null;
+            public void SetBlockState(IWorldImports.BlockPos pos, ushort state, IWorldImports.BlockFlags updateFlags)
+            {
+                WorldImportsInterop.World.SetBlockStateWasmInterop.wasmImportSetBlockState(Handle, pos.x, pos.y, pos.z, state, (int) updateFlags);
+            }
             
-            public ulong GetTimeOfDay() => throw null;
+            public ulong GetTimeOfDay()
+            {
+                return (ulong) WorldImportsInterop.World.GetTimeOfDayWasmInterop.wasmImportGetTimeOfDay(Handle);
+            }
             
             /// <summary>
             /// Time is unsigned, so any value passed in must be zero or greater.
             /// </summary>
-            public void SetTimeOfDay(ulong time) => throw null;
+            public void SetTimeOfDay(ulong time)
+            {
+                WorldImportsInterop.World.SetTimeOfDayWasmInterop.wasmImportSetTimeOfDay(Handle, (long) time);
+            }
             
-            public ulong GetWorldAge() => throw null;
+            public ulong GetWorldAge()
+            {
+                return (ulong) WorldImportsInterop.World.GetWorldAgeWasmInterop.wasmImportGetWorldAge(Handle);
+            }
             
-            public string GetDimension() => throw null;
+            public unsafe string GetDimension()
+            {
+                var retArea = stackalloc InteropString[1];
+                WorldImportsInterop.World.GetDimensionWasmInterop.wasmImportGetDimension(Handle, (nint) retArea);
+                return System.Text.Encoding.UTF8.GetString((byte*) retArea[0].Base, retArea[0].Length);
+            }
             
-            public int GetTopBlockY(int x, int z) => throw null;
+            public int GetTopBlockY(int x, int z)
+            {
+                return WorldImportsInterop.World.GetTopBlockYWasmInterop.wasmImportGetTopBlockY(Handle, x, z);
+            }
             
-            public int GetMotionBlockingHeight(int x, int z) => throw null;
+            public int GetMotionBlockingHeight(int x, int z)
+            {
+                return WorldImportsInterop.World.GetMotionBlockingHeightWasmInterop.wasmImportGetMotionBlockingHeight(Handle, x, z);
+            }
             
-            public bool IsRaining() => throw null;
+            public bool IsRaining()
+            {
+                return WorldImportsInterop.World.IsRainingWasmInterop.wasmImportIsRaining(Handle) != 0;
+            }
             
-            public void SetRaining(bool raining) => throw null;
+            public void SetRaining(bool raining)
+            {
+                WorldImportsInterop.World.SetRainingWasmInterop.wasmImportSetRaining(Handle, raining ? 1 : 0);
+            }
             
-            public bool IsThundering() => throw null;
+            public bool IsThundering()
+            {
+                return WorldImportsInterop.World.IsThunderingWasmInterop.wasmImportIsThundering(Handle) != 0;
+            }
             
-            public void SetThundering(bool thundering) => throw null;
+            public void SetThundering(bool thundering)
+            {
+                WorldImportsInterop.World.SetThunderingWasmInterop.wasmImportSetThundering(Handle, thundering ? 1 : 0);
+            }
             
-            public void BroadcastSystemMessage(ITextImports.TextComponent message, bool overlay) => throw null;
+            public void BroadcastSystemMessage(ITextImports.TextComponent message, bool overlay)
+            {
+                WorldImportsInterop.World.BroadcastSystemMessageWasmInterop.wasmImportBroadcastSystemMessage(Handle, message.Handle, overlay ? 1 : 0);
+            }
             
-            public IScoreboardImports.Scoreboard GetScoreboard() => throw null;
+            public IScoreboardImports.Scoreboard GetScoreboard()
+            {
+                return new IScoreboardImports.Scoreboard(new IScoreboardImports.Scoreboard.THandle(WorldImportsInterop.World.GetScoreboardWasmInterop.wasmImportGetScoreboard(Handle)));
+            }
             
-            public void PlaySound(string sound, IWorldImports.SoundCategory category, (double, double, double) pos, float volume, float pitch) => throw null;
+            public unsafe void PlaySound(string sound, IWorldImports.SoundCategory category, (double, double, double) pos, float volume, float pitch)
+            {
+                var utf8_sound = System.Text.Encoding.UTF8.GetBytes(sound);
+                fixed (byte* ptr_sound = utf8_sound)
+                {
+                    WorldImportsInterop.World.PlaySoundWasmInterop.wasmImportPlaySound(Handle, (nint) ptr_sound, utf8_sound.Length, (int) category, pos.Item1, pos.Item2, pos.Item3, volume, pitch);
+                }
+            }
             
             /// <summary>
             /// count is an int and maxSpeed is a float; offset is the (x, y, z) spread around pos.
             /// </summary>
-            public void SpawnParticle(string particle, (double, double, double) pos, (double, double, double) offset, float maxSpeed, int count) => throw null;
+            public unsafe void SpawnParticle(string particle, (double, double, double) pos, (double, double, double) offset, float maxSpeed, int count)
+            {
+                var utf8_particle = System.Text.Encoding.UTF8.GetBytes(particle);
+                fixed (byte* ptr_particle = utf8_particle)
+                {
+                    WorldImportsInterop.World.SpawnParticleWasmInterop.wasmImportSpawnParticle(Handle, (nint) ptr_particle, utf8_particle.Length, pos.Item1, pos.Item2, pos.Item3, offset.Item1, offset.Item2, offset.Item3, maxSpeed, count);
+                }
+            }
             
-            public void CreateExplosion((double, double, double) pos, float power, bool createFire, IWorldImports.ExplosionInteraction interaction) => throw null;
+            public void CreateExplosion((double, double, double) pos, float power, bool createFire, IWorldImports.ExplosionInteraction interaction)
+            {
+                WorldImportsInterop.World.CreateExplosionWasmInterop.wasmImportCreateExplosion(Handle, pos.Item1, pos.Item2, pos.Item3, power, createFire ? 1 : 0, (int) interaction);
+            }
             
-            public int GetSeaLevel() => throw null;
+            public int GetSeaLevel()
+            {
+                return WorldImportsInterop.World.GetSeaLevelWasmInterop.wasmImportGetSeaLevel(Handle);
+            }
             
             /// <summary>
             /// GetMinY gives the lowest build height, which together with the top block Y bounds
             /// valid BlockPos.y values.
             /// </summary>
-            public int GetMinY() => throw null;
+            public int GetMinY()
+            {
+                return WorldImportsInterop.World.GetMinYWasmInterop.wasmImportGetMinY(Handle);
+            }
             
-            public System.Collections.Generic.List<IWorldImports.Entity> GetEntities() => throw null;
+            public unsafe System.Collections.Generic.List<IWorldImports.Entity> GetEntities()
+            {
+                // The host writes a pointer to the entity handles, then their count as an int.
+                var retArea = stackalloc byte[2 * sizeof(nint)];
+                WorldImportsInterop.World.GetEntitiesWasmInterop.wasmImportGetEntities(Handle, (nint) retArea);
+                var handles = *(int**) retArea;
+                var entities = new System.Collections.Generic.List<IWorldImports.Entity>();
+                for (int i = 0; i < *(int*) (retArea + sizeof(nint)); i++) entities.Add(new IWorldImports.Entity(new IWorldImports.Entity.THandle(handles[i])));
+                return entities;
+            }
         }
         
         public enum BlockDirection : int
