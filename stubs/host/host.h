@@ -51,10 +51,22 @@ extern int player_count;
 extern table_t player_table;
 int player_find(const char *name);        /* index, or -1 */
 
-typedef struct { char name[64]; int dimension; } world_t;
+typedef struct { char name[64]; int dimension; uint64_t time; uint64_t age; int raining; int thundering; } world_t;
 extern world_t worlds[MAX_OBJECTS];
 extern int world_count;
 extern table_t world_table;
+
+/* Entities; a player's entity has the player's index and uuid, and its world is the player's. */
+typedef struct {
+    int player; char type[32]; char uuid[40]; int world; double pos[3]; double velocity[3];
+    float yaw; float pitch; float head_yaw; int sneaking; int sprinting; int swimming; int invisible;
+    int glowing; int fall_flying; int on_fire; int invulnerable; int custom_name_visible;
+    int custom_name; int fire_ticks; int removed;   /* custom_name: a text index, or -1 */
+} entity_t;
+extern entity_t entities[MAX_OBJECTS];
+extern int entity_count;
+extern table_t entity_table;
+int entity_of_player(int player);         /* index of the player's entity, made on first use */
 
 typedef struct { char *text; int children[32]; int child_count; } text_t;
 extern text_t texts[MAX_OBJECTS * 4];
