@@ -15,6 +15,7 @@ public unsafe partial class HostConsole
         for (int i = 0; i < ticks; i++)
         {
             Native.host_tick();
+            Native.host_world_tick(1);
             uint handler;
             while (Native.host_next_due(&handler) != 0)
             {
