@@ -65,4 +65,8 @@ void text_plain(int text, char *buf, int size);  /* the text and its children's,
 
 extern table_t server_table;
 
+/* Permissions and entities, as the commands part reaches them. */
+int player_has_permission(int player, const char *node);
+int player_entity_handle(int player);     /* a new entity handle for the player's entity */
+
 #endif
