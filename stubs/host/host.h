@@ -90,4 +90,8 @@ void host_text_plain(int handle, char *buf, int size);  /* the same by handle; "
 
 extern table_t server_table;
 
+/* Permissions and entities, as the commands part reaches them. */
+int player_has_permission(int player, const char *node);
+int player_entity_handle(int player);     /* a new entity handle for the player's entity */
+
 #endif
