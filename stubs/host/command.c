@@ -215,12 +215,6 @@ __attribute__((weak)) int player_has_permission(int player, const char *node) {
     return 0;
 }
 
-/* replaced by the entities part */
-__attribute__((weak)) int player_entity_handle(int player) {
-    static table_t entity_table = { "entity" };
-    return table_add(&entity_table, player);
-}
-
 static int sender_new(int kind, int level) {
     int h = table_add(&sender_table, 0);
     if (!h) return 0;
@@ -383,11 +377,11 @@ void consumed_args_get_value(int args, const char *key, int len, arg_t *ret) {
     case ARG_ENTITIES: case ARG_PLAYERS: {
         int32_t *held = set->values[i].v.list.ptr, *handles = malloc(ret->v.list.len * sizeof *handles + 1);
         for (int e = 0; e < ret->v.list.len; e++)
-            handles[e] = ret->tag == ARG_PLAYERS ? table_add(&player_table, held[e]) : player_entity_handle(held[e]);
+            handles[e] = ret->tag == ARG_PLAYERS ? table_add(&player_table, held[e]) : host_player_entity(held[e]);
         ret->v.list.ptr = handles;
         break;
     }
-    case ARG_ENTITY: ret->v.handle = player_entity_handle(ret->v.handle); break;
+    case ARG_ENTITY: ret->v.handle = host_player_entity(ret->v.handle); break;
     case ARG_TEXT_COMPONENT: ret->v.handle = table_add(&text_table, ret->v.handle); break;
     case ARG_ITEM: case ARG_ITEM_PREDICATE: case ARG_RESOURCE_LOCATION: case ARG_BLOCK: case ARG_BLOCK_PREDICATE:
     case ARG_PARTICLE: case ARG_MSG: case ARG_SIMPLE: case ARG_DAMAGE_TYPE: case ARG_EFFECT: case ARG_ENCHANTMENT:

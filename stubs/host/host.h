@@ -92,6 +92,6 @@ extern table_t server_table;
 
 /* Permissions and entities, as the commands part reaches them. */
 int player_has_permission(int player, const char *node);
-int player_entity_handle(int player);     /* a new entity handle for the player's entity */
+int host_player_entity(int player);       /* a new entity handle for the player's entity */
 
 #endif
