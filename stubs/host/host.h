@@ -45,11 +45,29 @@ extern char plugin_name[128];
 
 /* Players, worlds, text components and the server, as the other parts reach them. */
 #define MAX_OBJECTS 1024
-typedef struct { char name[64]; char uuid[40]; int world; } player_t;
+typedef struct { char key[64]; int count; } item_t;
+typedef struct { char node[128]; int value; } player_perm_t;
+typedef struct {
+    char name[64]; char uuid[40]; int world;
+    double x, y, z; float yaw, pitch;
+    int gamemode; char locale[16]; int ping; int permission_level; char ip[48];
+    int display_name;                      /* text index, -1 until one is asked for or set */
+    char last_message[512], title[256], subtitle[256], actionbar[256], tab_header[256], tab_footer[256];
+    int fade_in, stay, fade_out, tab_order, tab_latency, tab_listed;
+    float health, max_health, saturation, exhaustion, absorption; int food_level;
+    int experience_level, experience_points; float experience_progress;
+    uint8_t invulnerable, flying, allow_flying, creative, allow_modify_world; float fly_speed, walk_speed;
+    char *skin_value, *skin_signature; int skin_parts;   /* no skin while skin_value is NULL */
+    int selected_slot; item_t inventory[41];             /* 36 slots, 4 armour, the off hand */
+    player_perm_t perms[64]; int perm_count;             /* what was set for this player */
+    int banned, ip_banned; char ban_reason[256];
+} player_t;
 extern player_t players[MAX_OBJECTS];
 extern int player_count;
 extern table_t player_table;
 int player_find(const char *name);        /* index, or -1 */
+int player_has_permission(int player, const char *node);  /* 1 or 0, by what was set and registered */
+extern table_t entity_table;              /* a player's as-entity handle maps to the player's index */
 
 typedef struct { char name[64]; int dimension; } world_t;
 extern world_t worlds[MAX_OBJECTS];
