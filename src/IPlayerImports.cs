@@ -306,23 +306,24 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
             /// </summary>
             public unsafe ICommonImports.ItemStack? GetItemInHand(ICommonImports.Hand hand)
             {
-                // option<item-stack>: a flag byte, then at pointer alignment the key (pointer, length)
-                // and the count.
                 var retArea = stackalloc nint[4];
                 PlayerImportsInterop.Player.GetItemInHandWasmInterop.wasmImportGetItemInHand(Handle, (int) hand, (nint) retArea);
-                var ret = (byte*) retArea;
-                if (ret[0] == 0) return null;
-                var key = (InteropString*) (ret + sizeof(nint));
-                return new ICommonImports.ItemStack(System.Text.Encoding.UTF8.GetString((byte*) key->Base, key->Length), ret[2 * sizeof(nint) + 4]);
+                return LiftItemStack((byte*) retArea);
             }
             
             public unsafe ICommonImports.ItemStack? GetInventoryItem(byte slot)
             {
-                // option<item-stack>: a flag byte, then at pointer alignment the key (pointer, length)
-                // and the count.
                 var retArea = stackalloc nint[4];
                 PlayerImportsInterop.Player.GetInventoryItemWasmInterop.wasmImportGetInventoryItem(Handle, slot, (nint) retArea);
-                var ret = (byte*) retArea;
+                return LiftItemStack((byte*) retArea);
+            }
+            
+            /// <summary>
+            /// option&lt;item-stack&gt;: a flag byte, then at pointer alignment the key (pointer,
+            /// length) and the count.
+            /// </summary>
+            private static unsafe ICommonImports.ItemStack? LiftItemStack(byte* ret)
+            {
                 if (ret[0] == 0) return null;
                 var key = (InteropString*) (ret + sizeof(nint));
                 return new ICommonImports.ItemStack(System.Text.Encoding.UTF8.GetString((byte*) key->Base, key->Length), ret[2 * sizeof(nint) + 4]);

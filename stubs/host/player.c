@@ -80,12 +80,8 @@ static player_t *player_of(int handle) {
     return p >= 0 ? &players[p] : NULL;
 }
 
-/* What a text handle says, for what a player is sent. */
-static void plain_of(int text, char *buf, int size) {
-    buf[0] = 0;
-    int t = table_get(&text_table, text);
-    if (t >= 0) text_plain(t, buf, size);
-}
+/* What a text handle says (text.c), for what a player is sent. */
+void host_text_plain(int handle, char *buf, int size);
 
 #define GETTER(type, fn, import, field) \
     type fn(int handle) IMPORT("[method]player." import); \
@@ -176,7 +172,7 @@ void player_send_system_message(int handle, int text, int overlay) IMPORT("[meth
 void player_send_system_message(int handle, int text, int overlay) {
     player_t *pl = player_of(handle);
     if (!pl) return;
-    plain_of(text, pl->last_message, sizeof pl->last_message);
+    host_text_plain(text, pl->last_message, sizeof pl->last_message);
     host_print("%s got%s: %s", pl->name, overlay ? " (overlay)" : "", pl->last_message);
 }
 
@@ -184,8 +180,8 @@ void player_set_tab_list_header_footer(int handle, int header, int footer) IMPOR
 void player_set_tab_list_header_footer(int handle, int header, int footer) {
     player_t *pl = player_of(handle);
     if (!pl) return;
-    plain_of(header, pl->tab_header, sizeof pl->tab_header);
-    plain_of(footer, pl->tab_footer, sizeof pl->tab_footer);
+    host_text_plain(header, pl->tab_header, sizeof pl->tab_header);
+    host_text_plain(footer, pl->tab_footer, sizeof pl->tab_footer);
     host_print("%s tab list: %s | %s", pl->name, pl->tab_header, pl->tab_footer);
 }
 
@@ -194,7 +190,7 @@ void player_set_tab_list_header_footer(int handle, int header, int footer) {
     void fn(int handle, int text) { \
         player_t *pl = player_of(handle); \
         if (!pl) return; \
-        plain_of(text, pl->field, sizeof pl->field); \
+        host_text_plain(text, pl->field, sizeof pl->field); \
         host_print("%s " what ": %s", pl->name, pl->field); \
     }
 
@@ -236,7 +232,7 @@ void player_kick(int handle, int message) {
     char buf[512];
     player_t *pl = player_of(handle);
     if (!pl) return;
-    plain_of(message, buf, sizeof buf);
+    host_text_plain(message, buf, sizeof buf);
     host_print("%s was kicked: %s", pl->name, buf);
 }
 
@@ -255,23 +251,27 @@ void player_respawn(int handle) {
 }
 
 /* The reason crosses as an option: a flag, then the text handle. */
+static player_t *ban(int handle, int has_reason, int reason) {
+    player_t *pl = player_of(handle);
+    if (!pl) return NULL;
+    pl->ban_reason[0] = 0;
+    if (has_reason) host_text_plain(reason, pl->ban_reason, sizeof pl->ban_reason);
+    return pl;
+}
+
 void player_ban(int handle, int has_reason, int reason) IMPORT("[method]player.ban");
 void player_ban(int handle, int has_reason, int reason) {
-    player_t *pl = player_of(handle);
+    player_t *pl = ban(handle, has_reason, reason);
     if (!pl) return;
     pl->banned = 1;
-    pl->ban_reason[0] = 0;
-    if (has_reason) plain_of(reason, pl->ban_reason, sizeof pl->ban_reason);
     host_print("%s was banned: %s", pl->name, pl->ban_reason);
 }
 
 void player_ban_ip(int handle, int has_reason, int reason) IMPORT("[method]player.ban-ip");
 void player_ban_ip(int handle, int has_reason, int reason) {
-    player_t *pl = player_of(handle);
+    player_t *pl = ban(handle, has_reason, reason);
     if (!pl) return;
     pl->ip_banned = 1;
-    pl->ban_reason[0] = 0;
-    if (has_reason) plain_of(reason, pl->ban_reason, sizeof pl->ban_reason);
     host_print("%s's IP %s was banned: %s", pl->name, pl->ip, pl->ban_reason);
 }
 
@@ -280,7 +280,7 @@ typedef struct { uint8_t some; char *key; int32_t len; uint8_t count; } item_res
 
 static void item_out(player_t *pl, int slot, item_result_t *ret) {
     memset(ret, 0, sizeof *ret);
-    if (!pl || slot < 0 || slot >= 41 || pl->inventory[slot].count == 0) return;
+    if (!pl || slot >= 41 || pl->inventory[slot].count == 0) return;
     str_t key = copy_out(pl->inventory[slot].key);
     ret->some = 1;
     ret->key = key.ptr;

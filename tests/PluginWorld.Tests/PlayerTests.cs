@@ -46,8 +46,8 @@ public class PlayerTests
         Assert.Equal(IPlayerImports.SkinParts.CAPE | IPlayerImports.SkinParts.HAT, alice.GetSkinParts());
         Assert.Equal("Queen Alice", HostConsole.TextOf(alice.GetDisplayName().Handle));
         Assert.Equal(PermissionLevel.THREE, alice.GetPermissionLevel());
-        Assert.Equal(("skin-value", "skin-signature"), (alice.GetSkin()!.Value.value, alice.GetSkin()!.Value.signature));
-        Assert.Equal(("minecraft:stone", (byte) 12), (alice.GetItemInHand(ICommonImports.Hand.RIGHT)!.Value.registryKey, alice.GetItemInHand(ICommonImports.Hand.RIGHT)!.Value.count));
+        var (skin, hand) = (alice.GetSkin()!.Value, alice.GetItemInHand(ICommonImports.Hand.RIGHT)!.Value);
+        Assert.Equal(("skin-value", "skin-signature", "minecraft:stone", (byte) 12), (skin.value, skin.signature, hand.registryKey, hand.count));
         Assert.Equal("minecraft:shield", alice.GetInventoryItem(40)!.Value.registryKey);
         Assert.Null(alice.GetInventoryItem(1));
         Assert.NotEqual(0, alice.AsEntity().Handle);
