@@ -48,8 +48,7 @@ extern char plugin_name[128];
 typedef struct { char key[64]; int count; } item_t;
 typedef struct { char node[128]; int value; } player_perm_t;
 typedef struct {
-    char name[64]; char uuid[40]; int world;
-    double x, y, z; float yaw, pitch;
+    char name[64]; char uuid[40]; int world;    /* position and rotation: the player's entity */
     int gamemode; char locale[16]; int ping; int permission_level; char ip[48];
     int display_name;                      /* text index, -1 until one is asked for or set */
     char last_message[512], title[256], subtitle[256], actionbar[256], tab_header[256], tab_footer[256];
@@ -67,7 +66,6 @@ extern int player_count;
 extern table_t player_table;
 int player_find(const char *name);        /* index, or -1 */
 int player_has_permission(int player, const char *node);  /* 1 or 0, by what was set and registered */
-extern table_t entity_table;              /* a player's as-entity handle maps to the player's index */
 
 typedef struct { char name[64]; int dimension; uint64_t time; uint64_t age; int raining; int thundering; } world_t;
 extern world_t worlds[MAX_OBJECTS];

@@ -5,8 +5,6 @@
 player_t players[MAX_OBJECTS];
 int player_count;
 table_t player_table = { "player" };
-/* world.c has no entity table: a player's entity handle is kept here. */
-table_t entity_table = { "entity" };
 
 ON_RESET(player_reset)
 static void player_reset(void) {
@@ -14,8 +12,6 @@ static void player_reset(void) {
     player_count = 0;
     memset(&player_table, 0, sizeof player_table);
     player_table.name = "player";
-    memset(&entity_table, 0, sizeof entity_table);
-    entity_table.name = "entity";
 }
 
 int player_find(const char *name) {
@@ -35,7 +31,6 @@ API int host_join(const char *name) {
     for (const char *c = name; *c; c++) hash = (hash ^ (unsigned char)*c) * 16777619u;
     snprintf(players[i].uuid, sizeof players[i].uuid, "%08x-0000-4000-8000-%012x", hash, i + 1);
     players[i].world = 0;
-    players[i].y = 64;
     snprintf(players[i].locale, sizeof players[i].locale, "en_us");
     snprintf(players[i].ip, sizeof players[i].ip, "127.0.0.1");
     players[i].display_name = -1;
@@ -90,8 +85,11 @@ void host_text_plain(int handle, char *buf, int size);
     void fn(int handle, type value) IMPORT("[method]player." import); \
     void fn(int handle, type value) { player_t *pl = player_of(handle); if (pl) pl->field = value; }
 
-GETTER(float, player_get_yaw, "get-yaw", yaw)
-GETTER(float, player_get_pitch, "get-pitch", pitch)
+/* A player's position and rotation are those of its entity (world.c). */
+float player_get_yaw(int handle) IMPORT("[method]player.get-yaw");
+float player_get_yaw(int handle) { int p = table_get(&player_table, handle); return p >= 0 ? entities[entity_of_player(p)].yaw : 0; }
+float player_get_pitch(int handle) IMPORT("[method]player.get-pitch");
+float player_get_pitch(int handle) { int p = table_get(&player_table, handle); return p >= 0 ? entities[entity_of_player(p)].pitch : 0; }
 GETTER(int, player_get_gamemode, "get-gamemode", gamemode)
 GETTER(int, player_get_ping, "get-ping", ping)
 GETTER(int, player_get_permission_level, "get-permission-level", permission_level)
@@ -134,8 +132,8 @@ void player_get_ip(int handle, str_t *ret) { player_t *pl = player_of(handle); *
 
 void player_get_position(int handle, double *ret) IMPORT("[method]player.get-position");
 void player_get_position(int handle, double *ret) {
-    player_t *pl = player_of(handle);
-    ret[0] = pl ? pl->x : 0; ret[1] = pl ? pl->y : 0; ret[2] = pl ? pl->z : 0;
+    int p = table_get(&player_table, handle);
+    for (int i = 0; i < 3; i++) ret[i] = p >= 0 ? entities[entity_of_player(p)].pos[i] : 0;
 }
 
 int player_get_world(int handle) IMPORT("[method]player.get-world");
@@ -210,9 +208,10 @@ void player_send_title_animation(int handle, int fade_in, int stay, int fade_out
 static void teleport(player_t *pl, int world, double x, double y, double z, int has_yaw, float yaw, int has_pitch, float pitch) {
     int w = table_get(&world_table, world);
     if (w >= 0) pl->world = w;
-    pl->x = x; pl->y = y; pl->z = z;
-    if (has_yaw) pl->yaw = yaw;
-    if (has_pitch) pl->pitch = pitch;
+    entity_t *e = &entities[entity_of_player((int)(pl - players))];
+    e->pos[0] = x; e->pos[1] = y; e->pos[2] = z;
+    if (has_yaw) e->yaw = yaw;
+    if (has_pitch) e->pitch = pitch;
 }
 
 void player_teleport(int handle, double x, double y, double z, int has_yaw, float yaw, int has_pitch, float pitch, int world) IMPORT("[method]player.teleport");
@@ -242,7 +241,8 @@ void player_respawn(int handle) {
     player_t *pl = player_of(handle);
     if (!pl) return;
     pl->world = 0;
-    pl->x = 0; pl->y = 64; pl->z = 0;
+    double *pos = entities[entity_of_player((int)(pl - players))].pos;
+    pos[0] = 0; pos[1] = 64; pos[2] = 0;
     pl->health = pl->max_health;
     pl->food_level = 20;
     pl->saturation = 5;
@@ -338,5 +338,5 @@ void player_get_skin(int handle, skin_result_t *ret) {
 int player_as_entity(int handle) IMPORT("[method]player.as-entity");
 int player_as_entity(int handle) {
     int p = table_get(&player_table, handle);
-    return p >= 0 ? table_add(&entity_table, p) : 0;
+    return p >= 0 ? host_player_entity(p) : 0;
 }
