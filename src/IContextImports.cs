@@ -85,17 +85,13 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
         var utf8_description = System.Text.Encoding.UTF8.GetBytes(permission.description);
         var children = permission.children;
         var childNodes = new System.Runtime.InteropServices.GCHandle[children.Count];
-        var childSize = 2 * sizeof(nint);
-        var childArea = stackalloc byte[children.Count * childSize];
+        var childArea = stackalloc LoweredPermissionChild[children.Count];
         var retArea = stackalloc InteropString[2];
         try {
           for (int i = 0; i < children.Count; i++) {
             var bytes = System.Text.Encoding.UTF8.GetBytes(children[i].node);
             childNodes[i] = System.Runtime.InteropServices.GCHandle.Alloc(bytes, System.Runtime.InteropServices.GCHandleType.Pinned);
-            var child = childArea + i * childSize;
-            *(nint*) child = childNodes[i].AddrOfPinnedObject();
-            *(int*) (child + sizeof(nint)) = bytes.Length;
-            *(child + sizeof(nint) + 4) = (byte) (children[i].value ? 1 : 0);
+            childArea[i] = new LoweredPermissionChild { node = childNodes[i].AddrOfPinnedObject(), length = bytes.Length, value = (byte) (children[i].value ? 1 : 0) };
           }
           var @default = permission.@default;
           fixed (byte* ptr_node = utf8_node, ptr_description = utf8_description) {
@@ -112,6 +108,13 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
           var message = (InteropString*) ((byte*) retArea + sizeof(nint));
           throw new WitException(System.Text.Encoding.UTF8.GetString((byte*) message->Base, message->Length));
         }
+      }
+      
+      private struct LoweredPermissionChild
+      {
+        public nint node;
+        public int length;
+        public byte value;
       }
       
       /// <summary>

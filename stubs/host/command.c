@@ -207,14 +207,6 @@ void command_node_drop(int handle) { table_drop(&node_table, handle); }
 
 /* ---- senders ---- */
 
-/* replaced by permission.c */
-__attribute__((weak)) int player_has_permission(int player, const char *node) {
-    (void)node;
-    for (int h = MAX_HANDLES - 1; h > 0; h--)
-        if (sender_table.used[h] && senders[h].kind == SENDER_PLAYER && senders[h].player == player) return senders[h].level >= 2;
-    return 0;
-}
-
 static int sender_new(int kind, int level) {
     int h = table_add(&sender_table, 0);
     if (!h) return 0;
