@@ -148,7 +148,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
             
             public void Respawn() => throw null;
             
-            public void OpenGui(IGuiImports.Gui guiRef) => throw null;
+            public void OpenGui(IGuiImports.Gui guiRef) => PlayerImportsInterop.Player.OpenGuiWasmInterop.wasmImportOpenGui(Handle, guiRef.Handle);
             
             public void Ban(ITextImports.TextComponent reason) => throw null;
             
