@@ -78,6 +78,9 @@ public unsafe partial class HostConsole
             case "tick" when int.TryParse(rest, out var ticks) && ticks >= 0:
                 Tick(ticks);
                 break;
+            case "commandblock":
+                CommandBlock(line, rest);
+                break;
             default:
                 if (rest.StartsWith('/')) RunCommand(words[0], rest.Substring(1));
                 else output.WriteLine($"unknown line: {line}");

@@ -53,13 +53,13 @@ API int host_command_block_handle(int handle) {
     return c >= 0 ? table_add(&command_block_table, c) : 0;
 }
 
-/* What the command run from the block answered: its output (kept if the block tracks output)
- * and its success count. */
+/* What the command run from the block answered: its last output (none: NULL; kept if the block
+ * tracks output) and its success count. */
 API void host_command_block_result(int handle, const char *output, int success_count) {
     int c = table_get(&command_block_table, handle);
     if (c < 0) return;
     command_block_t *b = &command_blocks[c];
-    if (b->track_output) {
+    if (b->track_output && output) {
         free(b->last_output);
         b->last_output = strdup(output);
     }

@@ -55,4 +55,26 @@ public class BossBarGuiBlockTests
         gui.ClearItems();
         Assert.Null(gui.GetItem(26));
     }
+
+    [Fact]
+    public void ACommandBlockSenderLetsThePluginReadItsBlock()
+    {
+        Assert.Contains("command block got: Hello, Bob!", HostRun.Run("commandblock 10 64 -5 /greet Bob"));
+        HostRun.Start();
+        var block = Native.host_command_block(10, 64, -5, "/greet Bob");
+        using var sender = new ICommandImports.CommandSender(new(Native.host_command_block_sender(Native.host_command_block_handle(block), 0)));
+
+        var (commandBlock, world) = sender.GetCommandSenderType().AsCommandBlock;
+        Assert.Equal("/greet Bob", commandBlock.Command());
+        Assert.True(commandBlock.TrackOutput());
+        Assert.Equal(0u, commandBlock.SuccessCount());
+        using var entity = commandBlock.GetBlockEntity();
+        Assert.Equal("minecraft:command_block", entity.ResourceLocation());
+        Assert.Equal((10, 64, -5), entity.GetPosition());
+        Assert.True(entity.IsDirty());
+        entity.ClearDirty();
+        Assert.False(entity.IsDirty());
+        commandBlock.Dispose();
+        world.Dispose();
+    }
 }
