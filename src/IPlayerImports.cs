@@ -279,7 +279,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
                 PlayerImportsInterop.Player.RespawnWasmInterop.wasmImportRespawn(Handle);
             }
             
-            public void OpenGui(IGuiImports.Gui guiRef) => throw null;
+            public void OpenGui(IGuiImports.Gui guiRef) => PlayerImportsInterop.Player.OpenGuiWasmInterop.wasmImportOpenGui(Handle, guiRef.Handle);
             
             public void Ban(ITextImports.TextComponent reason)
             {
