@@ -1,11 +1,11 @@
-/* Stand-in for the game server: block entities, and command blocks with the command they hold. */
+/* Stand-in for the game server: block block_entities, and command blocks with the command they hold. */
 #include "host.h"
 #include <stdio.h>
 
 typedef struct {
     char location[64];              /* resource location of the block entity's type */
     int x, y, z;
-    uint32_t id;                    /* the stand-in numbers its block entities from 1 */
+    uint32_t id;                    /* the stand-in numbers its block block_entities from 1 */
     int dirty;
 } block_entity_t;
 
@@ -16,11 +16,11 @@ typedef struct {
     uint32_t success_count;
 } command_block_t;
 
-static block_entity_t entities[256];
-static int entity_count;
+static block_entity_t block_entities[256];
+static int block_entity_count;
 static command_block_t command_blocks[256];
 static int command_block_count;
-static table_t entity_table = { "block-entity" };
+static table_t block_entity_table = { "block-entity" };
 static table_t command_block_table = { "command-block-entity" };
 
 ON_RESET(blockentity_reset)
@@ -29,9 +29,9 @@ static void blockentity_reset(void) {
         free(command_blocks[i].command);
         free(command_blocks[i].last_output);
     }
-    entity_count = command_block_count = 0;
-    memset(&entity_table, 0, sizeof entity_table);
-    entity_table.name = "block-entity";
+    block_entity_count = command_block_count = 0;
+    memset(&block_entity_table, 0, sizeof block_entity_table);
+    block_entity_table.name = "block-entity";
     memset(&command_block_table, 0, sizeof command_block_table);
     command_block_table.name = "command-block-entity";
 }
@@ -39,9 +39,9 @@ static void blockentity_reset(void) {
 /* The host program places a command block holding a command at a position; returns a
  * command-block-entity handle for it. A placed block is dirty until saved. */
 API int host_command_block(int x, int y, int z, const char *command) {
-    if (entity_count == 256 || command_block_count == 256) return 0;
-    int e = entity_count++;
-    entities[e] = (block_entity_t){ "minecraft:command_block", x, y, z, (uint32_t)e + 1, 1 };
+    if (block_entity_count == 256 || command_block_count == 256) return 0;
+    int e = block_entity_count++;
+    block_entities[e] = (block_entity_t){ "minecraft:command_block", x, y, z, (uint32_t)e + 1, 1 };
     int c = command_block_count++;
     command_blocks[c] = (command_block_t){ e, strdup(command), strdup(""), 1, 0, 1, 1, 0 };
     return table_add(&command_block_table, c);
@@ -64,12 +64,12 @@ API void host_command_block_result(int handle, const char *output, int success_c
         b->last_output = strdup(output);
     }
     b->success_count = (uint32_t)success_count;
-    entities[b->block_entity].dirty = 1;
+    block_entities[b->block_entity].dirty = 1;
 }
 
 static block_entity_t *entity(int handle) {
-    int e = table_get(&entity_table, handle);
-    return e >= 0 ? &entities[e] : NULL;
+    int e = table_get(&block_entity_table, handle);
+    return e >= 0 ? &block_entities[e] : NULL;
 }
 
 void block_entity_resource_location(int handle, str_t *ret) IMPORT("[method]block-entity.resource-location");
@@ -105,7 +105,7 @@ void block_entity_clear_dirty(int handle) {
 }
 
 void block_entity_drop(int handle) IMPORT("[resource-drop]block-entity");
-void block_entity_drop(int handle) { table_drop(&entity_table, handle); }
+void block_entity_drop(int handle) { table_drop(&block_entity_table, handle); }
 
 static command_block_t *command_block(int handle) {
     int c = table_get(&command_block_table, handle);
@@ -115,7 +115,7 @@ static command_block_t *command_block(int handle) {
 int command_block_get_block_entity(int handle) IMPORT("[method]command-block-entity.get-block-entity");
 int command_block_get_block_entity(int handle) {
     command_block_t *b = command_block(handle);
-    return b ? table_add(&entity_table, b->block_entity) : 0;
+    return b ? table_add(&block_entity_table, b->block_entity) : 0;
 }
 
 void command_block_command(int handle, str_t *ret) IMPORT("[method]command-block-entity.command");
