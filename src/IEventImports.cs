@@ -769,13 +769,385 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
         /// </summary>
         public static unsafe class EventInterop
         {
-            public static int Size => throw new NotImplementedException();
+            // The variant is a byte tag, then the payload at the largest alignment among the cases:
+            // 8, for the doubles (and the pointers, where they are 8 bytes).
+            private const int PayloadOffset = 8;
 
-            public static Event LiftEvent(byte* block) => throw new NotImplementedException();
+            public static int Size { get; } = Measure();
 
-            public static void LowerEvent(Event @event, byte* block) => throw new NotImplementedException();
+            public static Event LiftEvent(byte* block) => Walk(new Cursor(block, Cursor.Mode.Lift), block[0], null);
 
-            public static void FreeEvent(byte* block) => throw new NotImplementedException();
+            public static void LowerEvent(Event @event, byte* block)
+            {
+                block[0] = @event.Tag;
+                Walk(new Cursor(block, Cursor.Mode.Lower), @event.Tag, @event);
+            }
+
+            /// <summary>
+            /// Frees the strings and lists LowerEvent allocated; the block itself is the caller's.
+            /// </summary>
+            public static void FreeEvent(byte* block) => Walk(new Cursor(block, Cursor.Mode.Free), block[0], null);
+
+            /// <summary>
+            /// The tag's slot and the largest payload, rounded to the payload's alignment.
+            /// </summary>
+            private static int Measure()
+            {
+                var size = 0;
+                for (byte tag = 0; tag <= Event.Tags.ServerBroadcastEvent; tag++) {
+                    var cursor = new Cursor(null, Cursor.Mode.Measure);
+                    Walk(cursor, tag, null);
+                    size = Math.Max(size, Cursor.Align(cursor.Offset, PayloadOffset));
+                }
+                return size;
+            }
+
+            /// <summary>
+            /// Each case's fields in declaration order; @event is given only when lowering.
+            /// </summary>
+            private static Event Walk(Cursor c, byte tag, Event? @event)
+            {
+                switch (tag) {
+                    case Event.Tags.PlayerJoinEvent: {
+                        var d = @event?.AsPlayerJoinEvent ?? default;
+                        c.Player(ref d.player); c.Text(ref d.joinMessage); c.Bool(ref d.cancelled);
+                        return Event.PlayerJoinEvent(d);
+                    }
+                    case Event.Tags.PlayerLeaveEvent: {
+                        var d = @event?.AsPlayerLeaveEvent ?? default;
+                        c.Player(ref d.player); c.Text(ref d.leaveMessage); c.Bool(ref d.cancelled);
+                        return Event.PlayerLeaveEvent(d);
+                    }
+                    case Event.Tags.PlayerLoginEvent: {
+                        var d = @event?.AsPlayerLoginEvent ?? default;
+                        c.Player(ref d.player); c.Text(ref d.kickMessage); c.Bool(ref d.cancelled);
+                        return Event.PlayerLoginEvent(d);
+                    }
+                    case Event.Tags.PlayerChatEvent: {
+                        var d = @event?.AsPlayerChatEvent ?? default;
+                        c.Player(ref d.player); c.String(ref d.message); c.Players(ref d.recipients); c.Bool(ref d.cancelled);
+                        return Event.PlayerChatEvent(d);
+                    }
+                    case Event.Tags.PlayerCommandSendEvent: {
+                        var d = @event?.AsPlayerCommandSendEvent ?? default;
+                        c.Player(ref d.player); c.String(ref d.command); c.Bool(ref d.cancelled);
+                        return Event.PlayerCommandSendEvent(d);
+                    }
+                    case Event.Tags.PlayerPermissionCheckEvent: {
+                        var d = @event?.AsPlayerPermissionCheckEvent ?? default;
+                        c.Player(ref d.player); c.String(ref d.permission); c.Bool(ref d.permissionResult);
+                        return Event.PlayerPermissionCheckEvent(d);
+                    }
+                    case Event.Tags.PlayerMoveEvent: {
+                        var d = @event?.AsPlayerMoveEvent ?? default;
+                        c.Player(ref d.player); c.Triple(ref d.fromPosition); c.Triple(ref d.toPosition); c.Bool(ref d.cancelled);
+                        return Event.PlayerMoveEvent(d);
+                    }
+                    case Event.Tags.PlayerTeleportEvent: {
+                        var d = @event?.AsPlayerTeleportEvent ?? default;
+                        c.Player(ref d.player); c.Triple(ref d.fromPosition); c.Triple(ref d.toPosition); c.Bool(ref d.cancelled);
+                        return Event.PlayerTeleportEvent(d);
+                    }
+                    case Event.Tags.PlayerChangeWorldEvent: {
+                        var d = @event?.AsPlayerChangeWorldEvent ?? default;
+                        c.Player(ref d.player); c.World(ref d.previousWorld); c.World(ref d.newWorld); c.Triple(ref d.position);
+                        c.Value(ref d.yaw); c.Value(ref d.pitch); c.Bool(ref d.cancelled);
+                        return Event.PlayerChangeWorldEvent(d);
+                    }
+                    case Event.Tags.PlayerExpChangeEvent: {
+                        var d = @event?.AsPlayerExpChangeEvent ?? default;
+                        c.Player(ref d.player); c.Value(ref d.amount);
+                        return Event.PlayerExpChangeEvent(d);
+                    }
+                    case Event.Tags.PlayerItemHeldEvent: {
+                        var d = @event?.AsPlayerItemHeldEvent ?? default;
+                        c.Player(ref d.player); c.Value(ref d.previousSlot); c.Value(ref d.newSlot); c.Bool(ref d.cancelled);
+                        return Event.PlayerItemHeldEvent(d);
+                    }
+                    case Event.Tags.PlayerChangedMainHandEvent: {
+                        var d = @event?.AsPlayerChangedMainHandEvent ?? default;
+                        c.Player(ref d.player); c.EnumCase(ref d.mainHand);
+                        return Event.PlayerChangedMainHandEvent(d);
+                    }
+                    case Event.Tags.PlayerGamemodeChangeEvent: {
+                        var d = @event?.AsPlayerGamemodeChangeEvent ?? default;
+                        c.Player(ref d.player); c.EnumCase(ref d.previousGamemode); c.EnumCase(ref d.newGamemode); c.Bool(ref d.cancelled);
+                        return Event.PlayerGamemodeChangeEvent(d);
+                    }
+                    case Event.Tags.PlayerCustomPayloadEvent: {
+                        var d = @event?.AsPlayerCustomPayloadEvent ?? default;
+                        c.Player(ref d.player); c.String(ref d.channel); c.Bytes(ref d.data);
+                        return Event.PlayerCustomPayloadEvent(d);
+                    }
+                    case Event.Tags.PlayerFishEvent: {
+                        var d = @event?.AsPlayerFishEvent ?? default;
+                        c.Player(ref d.player); c.OptionalString(ref d.caughtUuid); c.OptionalString(ref d.caughtType); c.OptionalString(ref d.hookUuid);
+                        c.EnumCase(ref d.state); c.EnumCase(ref d.hand); c.Value(ref d.expToDrop); c.Bool(ref d.cancelled);
+                        return Event.PlayerFishEvent(d);
+                    }
+                    case Event.Tags.PlayerEggThrowEvent: {
+                        var d = @event?.AsPlayerEggThrowEvent ?? default;
+                        c.Player(ref d.player); c.String(ref d.eggUuid); c.Bool(ref d.hatching); c.Value(ref d.numHatches);
+                        c.String(ref d.hatchingType); c.Bool(ref d.cancelled);
+                        return Event.PlayerEggThrowEvent(d);
+                    }
+                    case Event.Tags.PlayerInteractUnknownEntityEvent: {
+                        var d = @event?.AsPlayerInteractUnknownEntityEvent ?? default;
+                        c.Player(ref d.player); c.Value(ref d.entityId); c.EnumCase(ref d.action); c.Bool(ref d.cancelled);
+                        return Event.PlayerInteractUnknownEntityEvent(d);
+                    }
+                    case Event.Tags.PlayerInteractEvent: {
+                        var d = @event?.AsPlayerInteractEvent ?? default;
+                        c.Player(ref d.player); c.EnumCase(ref d.action); c.OptionalTriple(ref d.clickedPos); c.String(ref d.block); c.Bool(ref d.cancelled);
+                        return Event.PlayerInteractEvent(d);
+                    }
+                    case Event.Tags.PlayerToggleSneakEvent: {
+                        var d = @event?.AsPlayerToggleSneakEvent ?? default;
+                        c.Player(ref d.player); c.Bool(ref d.isSneaking); c.Bool(ref d.cancelled);
+                        return Event.PlayerToggleSneakEvent(d);
+                    }
+                    case Event.Tags.PlayerToggleFlightEvent: {
+                        var d = @event?.AsPlayerToggleFlightEvent ?? default;
+                        c.Player(ref d.player); c.Bool(ref d.isFlying); c.Bool(ref d.cancelled);
+                        return Event.PlayerToggleFlightEvent(d);
+                    }
+                    case Event.Tags.PlayerToggleSprintEvent: {
+                        var d = @event?.AsPlayerToggleSprintEvent ?? default;
+                        c.Player(ref d.player); c.Bool(ref d.isSprinting); c.Bool(ref d.cancelled);
+                        return Event.PlayerToggleSprintEvent(d);
+                    }
+                    case Event.Tags.InventoryClickEvent: {
+                        var d = @event?.AsInventoryClickEvent ?? default;
+                        c.Player(ref d.player); c.String(ref d.windowType); c.EnumCase(ref d.clickType); c.Value(ref d.slot); c.Value(ref d.rawSlot);
+                        c.OptionalItemStack(ref d.clickedItem); c.OptionalItemStack(ref d.cursor); c.Value(ref d.hotbarButton); c.Bool(ref d.cancelled);
+                        return Event.InventoryClickEvent(d);
+                    }
+                    case Event.Tags.InventoryCloseEvent: {
+                        var d = @event?.AsInventoryCloseEvent ?? default;
+                        c.Player(ref d.player); c.String(ref d.windowType);
+                        return Event.InventoryCloseEvent(d);
+                    }
+                    case Event.Tags.BlockRedstoneEvent: {
+                        var d = @event?.AsBlockRedstoneEvent ?? default;
+                        c.World(ref d.targetWorld); c.Value(ref d.stateId); c.Triple(ref d.blockPosition); c.Value(ref d.oldCurrent);
+                        c.Value(ref d.newCurrent); c.Bool(ref d.cancelled);
+                        return Event.BlockRedstoneEvent(d);
+                    }
+                    case Event.Tags.BlockBreakEvent: {
+                        var d = @event?.AsBlockBreakEvent ?? default;
+                        c.OptionalPlayer(ref d.player); c.String(ref d.block); c.Triple(ref d.blockPosition); c.Value(ref d.exp);
+                        c.Bool(ref d.shouldDrop); c.Bool(ref d.cancelled);
+                        return Event.BlockBreakEvent(d);
+                    }
+                    case Event.Tags.BlockBurnEvent: {
+                        var d = @event?.AsBlockBurnEvent ?? default;
+                        c.OptionalString(ref d.ignitingBlock); c.String(ref d.block); c.Bool(ref d.cancelled);
+                        return Event.BlockBurnEvent(d);
+                    }
+                    case Event.Tags.BlockCanBuildEvent: {
+                        var d = @event?.AsBlockCanBuildEvent ?? default;
+                        c.String(ref d.blockToBuild); c.Bool(ref d.buildable); c.OptionalPlayer(ref d.player); c.String(ref d.block); c.Bool(ref d.cancelled);
+                        return Event.BlockCanBuildEvent(d);
+                    }
+                    case Event.Tags.BlockGrowEvent: {
+                        var d = @event?.AsBlockGrowEvent ?? default;
+                        c.World(ref d.targetWorld); c.String(ref d.oldBlock); c.Value(ref d.oldStateId); c.String(ref d.newBlock);
+                        c.Value(ref d.newStateId); c.Triple(ref d.blockPosition); c.Bool(ref d.cancelled);
+                        return Event.BlockGrowEvent(d);
+                    }
+                    case Event.Tags.BlockPlaceEvent: {
+                        var d = @event?.AsBlockPlaceEvent ?? default;
+                        c.Player(ref d.player); c.String(ref d.blockPlaced); c.String(ref d.blockPlacedAgainst); c.Triple(ref d.blockPosition);
+                        c.Bool(ref d.canBuild); c.Bool(ref d.cancelled);
+                        return Event.BlockPlaceEvent(d);
+                    }
+                    case Event.Tags.ServerCommandEvent: {
+                        var d = @event?.AsServerCommandEvent ?? default;
+                        c.String(ref d.command); c.Bool(ref d.cancelled);
+                        return Event.ServerCommandEvent(d);
+                    }
+                    case Event.Tags.SpawnChangeEvent: {
+                        var d = @event?.AsSpawnChangeEvent ?? default;
+                        c.World(ref d.targetWorld); c.Triple(ref d.previousPosition); c.Value(ref d.previousYaw); c.Value(ref d.previousPitch);
+                        c.Triple(ref d.newPosition); c.Value(ref d.newYaw); c.Value(ref d.newPitch);
+                        return Event.SpawnChangeEvent(d);
+                    }
+                    case Event.Tags.ServerBroadcastEvent: {
+                        var d = @event?.AsServerBroadcastEvent ?? default;
+                        c.Text(ref d.message); c.Text(ref d.sender); c.Bool(ref d.cancelled);
+                        return Event.ServerBroadcastEvent(d);
+                    }
+                    default:
+                        throw new ArgumentException("unknown event tag '" + tag + "'");
+                }
+            }
+
+            /// <summary>
+            /// Passes over a payload field by field, each at its natural alignment (a string or list
+            /// is a pointer then an int length, at pointer alignment; an option a byte flag then the
+            /// value; bools and enums one byte): reading it, writing it, freeing what writing
+            /// allocated, or only counting its room.
+            /// </summary>
+            private sealed class Cursor
+            {
+                public enum Mode { Lift, Lower, Free, Measure }
+
+                private delegate void Field<T>(ref T value);
+
+                private readonly byte* block;
+                private Mode mode;
+
+                public int Offset { get; private set; } = PayloadOffset;
+
+                public Cursor(byte* block, Mode mode)
+                {
+                    this.block = block;
+                    this.mode = mode;
+                }
+
+                public static int Align(int offset, int alignment) => (offset + alignment - 1) & ~(alignment - 1);
+
+                private byte* Next(int size, int alignment)
+                {
+                    Offset = Align(Offset, alignment);
+                    var at = block + Offset;
+                    Offset += size;
+                    return at;
+                }
+
+                public void Value<T>(ref T value) where T : unmanaged
+                {
+                    var at = (T*) Next(sizeof(T), sizeof(T));
+                    if (mode == Mode.Lift) value = *at;
+                    if (mode == Mode.Lower) *at = value;
+                }
+
+                public void Bool(ref bool value)
+                {
+                    var at = Next(1, 1);
+                    if (mode == Mode.Lift) value = *at != 0;
+                    if (mode == Mode.Lower) *at = value ? (byte) 1 : (byte) 0;
+                }
+
+                public void EnumCase<T>(ref T value) where T : struct, Enum
+                {
+                    var at = Next(1, 1);
+                    if (mode == Mode.Lift) value = (T) Enum.ToObject(typeof(T), *at);
+                    if (mode == Mode.Lower) *at = Convert.ToByte(value);
+                }
+
+                public void Triple<T>(ref (T, T, T) value) where T : unmanaged
+                {
+                    Value(ref value.Item1);
+                    Value(ref value.Item2);
+                    Value(ref value.Item3);
+                }
+
+                public void Player(ref IPlayerImports.Player value)
+                {
+                    var handle = value?.Handle ?? 0;
+                    Value(ref handle);
+                    if (mode == Mode.Lift) value = new IPlayerImports.Player(new IPlayerImports.Player.THandle(handle));
+                }
+
+                public void World(ref IWorldImports.World value)
+                {
+                    var handle = value?.Handle ?? 0;
+                    Value(ref handle);
+                    if (mode == Mode.Lift) value = new IWorldImports.World(new IWorldImports.World.THandle(handle));
+                }
+
+                public void Text(ref ITextImports.TextComponent value)
+                {
+                    var handle = value?.Handle ?? 0;
+                    Value(ref handle);
+                    if (mode == Mode.Lift) value = new ITextImports.TextComponent(new ITextImports.TextComponent.THandle(handle));
+                }
+
+                /// <summary>
+                /// A pointer then an int count of elements; what Lower allocates, Free frees.
+                /// </summary>
+                private void Elements<T>(ref T[] value) where T : unmanaged
+                {
+                    var at = (InteropString*) Next(sizeof(InteropString), sizeof(nint));
+                    switch (mode) {
+                        case Mode.Lift:
+                            value = new ReadOnlySpan<T>((void*) at->Base, at->Length).ToArray();
+                            break;
+                        case Mode.Lower:
+                            at->Base = Marshal.AllocHGlobal(value.Length * sizeof(T));
+                            at->Length = value.Length;
+                            value.CopyTo(new Span<T>((void*) at->Base, value.Length));
+                            break;
+                        case Mode.Free:
+                            Marshal.FreeHGlobal(at->Base);
+                            break;
+                    }
+                }
+
+                public void Bytes(ref byte[] value) => Elements(ref value);
+
+                public void String(ref string value)
+                {
+                    var bytes = mode == Mode.Lower ? System.Text.Encoding.UTF8.GetBytes(value) : null!;
+                    Elements(ref bytes);
+                    if (mode == Mode.Lift) value = System.Text.Encoding.UTF8.GetString(bytes);
+                }
+
+                public void Players(ref List<IPlayerImports.Player> value)
+                {
+                    var handles = mode == Mode.Lower ? value.ConvertAll(player => player.Handle).ToArray() : null!;
+                    Elements(ref handles);
+                    if (mode == Mode.Lift) value = new List<IPlayerImports.Player>(Array.ConvertAll(handles, handle => new IPlayerImports.Player(new IPlayerImports.Player.THandle(handle))));
+                }
+
+                public void ItemStack(ref ICommonImports.ItemStack value)
+                {
+                    String(ref value.registryKey);
+                    Value(ref value.count);
+                    Offset = Align(Offset, sizeof(nint));
+                }
+
+                /// <summary>
+                /// A byte flag, then the value; both at the value's alignment. An absent value's room is
+                /// only passed over. Gives whether the value is there.
+                /// </summary>
+                private bool Option<T>(bool present, int alignment, ref T value, Field<T> field)
+                {
+                    var flag = Next(1, alignment);
+                    if (mode == Mode.Lower) *flag = present ? (byte) 1 : (byte) 0;
+                    if (mode != Mode.Measure) present = *flag != 0;
+                    var saved = mode;
+                    if (!present) mode = Mode.Measure;
+                    field(ref value);
+                    mode = saved;
+                    return present;
+                }
+
+                public void OptionalString(ref string? value)
+                {
+                    var some = value!;
+                    if (Option(value != null, sizeof(nint), ref some, String)) value = some;
+                }
+
+                public void OptionalPlayer(ref IPlayerImports.Player? value)
+                {
+                    var some = value!;
+                    if (Option(value != null, sizeof(int), ref some, Player)) value = some;
+                }
+
+                public void OptionalTriple(ref (int, int, int)? value)
+                {
+                    var some = value ?? default;
+                    if (Option(value.HasValue, sizeof(int), ref some, Triple)) value = some;
+                }
+
+                public void OptionalItemStack(ref ICommonImports.ItemStack? value)
+                {
+                    var some = value ?? default;
+                    if (Option(value.HasValue, sizeof(nint), ref some, ItemStack)) value = some;
+                }
+            }
         }
 
 
