@@ -1,11 +1,11 @@
-/* Stand-in for the game server: block block_entities, and command blocks with the command they hold. */
+/* Stand-in for the game server: block entities, and command blocks with the command they hold. */
 #include "host.h"
 #include <stdio.h>
 
 typedef struct {
     char location[64];              /* resource location of the block entity's type */
     int x, y, z;
-    uint32_t id;                    /* the stand-in numbers its block block_entities from 1 */
+    uint32_t id;                    /* the stand-in numbers its block entities from 1 */
     int dirty;
 } block_entity_t;
 
