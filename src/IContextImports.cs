@@ -80,7 +80,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// </summary>
       public unsafe void RegisterPermission(IPermissionImports.Permission permission) {
         // Permission is a record: node, description, the default's tag and Op level, and the
-        // children as a list of (node, value) laid out as pointer, length, then a one-byte bool.
+        // children as a list of (node, value): a string, then a one-byte bool.
         var utf8_node = System.Text.Encoding.UTF8.GetBytes(permission.node);
         var utf8_description = System.Text.Encoding.UTF8.GetBytes(permission.description);
         var children = permission.children;
@@ -91,7 +91,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
           for (int i = 0; i < children.Count; i++) {
             var bytes = System.Text.Encoding.UTF8.GetBytes(children[i].node);
             childNodes[i] = System.Runtime.InteropServices.GCHandle.Alloc(bytes, System.Runtime.InteropServices.GCHandleType.Pinned);
-            childArea[i] = new LoweredPermissionChild { node = childNodes[i].AddrOfPinnedObject(), length = bytes.Length, value = (byte) (children[i].value ? 1 : 0) };
+            childArea[i] = new LoweredPermissionChild { node = new InteropString { Base = childNodes[i].AddrOfPinnedObject(), Length = bytes.Length }, value = (byte) (children[i].value ? 1 : 0) };
           }
           var @default = permission.@default;
           fixed (byte* ptr_node = utf8_node, ptr_description = utf8_description) {
@@ -112,8 +112,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       
       private struct LoweredPermissionChild
       {
-        public nint node;
-        public int length;
+        public InteropString node;
         public byte value;
       }
       

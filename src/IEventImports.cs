@@ -767,7 +767,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
         /// <summary>
         /// Lifts the event variant from a block the host laid out and lowers the returned one.
         /// </summary>
-        public static unsafe class EventInterop
+        internal static unsafe class EventInterop
         {
             // The variant is a byte tag, then the payload at the largest alignment among the cases:
             // 8, for the doubles (and the pointers, where they are 8 bytes).
@@ -1154,13 +1154,13 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
         /// <summary>
         /// An EventType crosses as its case index in the order above (not as an Event tag).
         /// </summary>
-        public static class EventTypeInterop
+        internal static class EventTypeInterop
         {
             public static int LowerEventType(EventType eventType) => (int) eventType;
         }
 
 
-        public static class EventPriorityInterop
+        internal static class EventPriorityInterop
         {
             public static int LowerEventPriority(EventPriority eventPriority) => (int) eventPriority;
         }

@@ -306,27 +306,25 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
             /// </summary>
             public unsafe ICommonImports.ItemStack? GetItemInHand(ICommonImports.Hand hand)
             {
-                var retArea = stackalloc nint[4];
-                PlayerImportsInterop.Player.GetItemInHandWasmInterop.wasmImportGetItemInHand(Handle, (int) hand, (nint) retArea);
-                return LiftItemStack((byte*) retArea);
+                var retArea = default(GuiImportsInterop.Gui.GetItemWasmInterop.ReturnArea);
+                PlayerImportsInterop.Player.GetItemInHandWasmInterop.wasmImportGetItemInHand(Handle, (int) hand, (nint) (&retArea));
+                return LiftItemStack(&retArea);
             }
             
             public unsafe ICommonImports.ItemStack? GetInventoryItem(byte slot)
             {
-                var retArea = stackalloc nint[4];
-                PlayerImportsInterop.Player.GetInventoryItemWasmInterop.wasmImportGetInventoryItem(Handle, slot, (nint) retArea);
-                return LiftItemStack((byte*) retArea);
+                var retArea = default(GuiImportsInterop.Gui.GetItemWasmInterop.ReturnArea);
+                PlayerImportsInterop.Player.GetInventoryItemWasmInterop.wasmImportGetInventoryItem(Handle, slot, (nint) (&retArea));
+                return LiftItemStack(&retArea);
             }
             
             /// <summary>
-            /// option&lt;item-stack&gt;: a flag byte, then at pointer alignment the key (pointer,
-            /// length) and the count.
+            /// option&lt;item-stack&gt;, laid out as a gui slot's item.
             /// </summary>
-            private static unsafe ICommonImports.ItemStack? LiftItemStack(byte* ret)
+            private static unsafe ICommonImports.ItemStack? LiftItemStack(GuiImportsInterop.Gui.GetItemWasmInterop.ReturnArea* ret)
             {
-                if (ret[0] == 0) return null;
-                var key = (InteropString*) (ret + sizeof(nint));
-                return new ICommonImports.ItemStack(System.Text.Encoding.UTF8.GetString((byte*) key->Base, key->Length), ret[2 * sizeof(nint) + 4]);
+                if (ret->IsSome == 0) return null;
+                return new ICommonImports.ItemStack(System.Text.Encoding.UTF8.GetString((byte*) ret->RegistryKey.Base, ret->RegistryKey.Length), ret->Count);
             }
             
             public float GetHealth()

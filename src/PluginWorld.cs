@@ -872,11 +872,11 @@ namespace PluginWorld
     /// </summary>
     public static unsafe void* AlignStackPtr(void* stackAddress, uint alignment)
     {
-      var stackPointer = ((int)stackAddress);
+      var stackPointer = ((nint)stackAddress);
       // The address is moved down by a full alignment and then masked to a multiple of it, so the
       // result is always below the input. For example, address 100 with alignment 8 gives 92 & ~7
       // = 88. The alignment must be a power of two for the mask to work.
-      return (void*)(((int)(stackPointer - ((int)alignment))) & (~((int)(alignment - 1))));
+      return (void*)((stackPointer - ((nint)alignment)) & (~((nint)(alignment - 1))));
     }
   }
 }
@@ -901,7 +901,7 @@ namespace PluginWorld
 
     public static void OnLoad(IContextImports.Context context)
     {
-      var name = ICommandImports.CommandNode.Argument("name", ICommandImports.ArgumentType.@string(ICommandImports.StringType.SINGLE_WORD));
+      using var name = ICommandImports.CommandNode.Argument("name", ICommandImports.ArgumentType.@string(ICommandImports.StringType.SINGLE_WORD));
       name.ExecuteWithHandlerId(GreetHandler);
       var greet = new ICommandImports.Command("greet");
       greet.Then(name);
@@ -923,6 +923,7 @@ namespace PluginWorld
         return @event;
       }
       var join = @event.AsPlayerJoinEvent;
+      join.joinMessage.Dispose();
       join.joinMessage = ITextImports.TextComponent.Text("Welcome, " + join.player.GetName() + "!");
       return IEventImports.Event.PlayerJoinEvent(join);
     }
@@ -930,7 +931,8 @@ namespace PluginWorld
     public static int HandleCommand(uint commandId, ICommandImports.CommandSender sender, IServerImports.Server server, ICommandImports.ConsumedArgs args)
     {
       var name = args.GetValue("name").AsSimple;
-      sender.SendMessage(ITextImports.TextComponent.Text("Hello, " + name + "!"));
+      using var answer = ITextImports.TextComponent.Text("Hello, " + name + "!");
+      sender.SendMessage(answer);
       return 1;
     }
 

@@ -20,8 +20,8 @@ public unsafe partial class HostConsole
             return;
         }
         var block = Native.host_command_block(x, y, z, words[3]);
-        // The sender hands the plugin a handle of its own, which the plugin drops.
-        var sender = Native.host_command_block_sender(Native.host_command_block_handle(block), 0);
+        // The sender hands the plugin a handle of its own for each time it is asked its type.
+        var sender = Native.host_command_block_sender(block, 0);
         RunCommandAs(sender, words[3].Substring(1));
         var messages = Native.host_sender_message_count(sender);
         Native.host_command_block_result(block, messages > 0 ? Native.host_sender_message(sender, messages - 1) : 0, Native.host_sender_success_count(sender));

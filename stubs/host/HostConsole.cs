@@ -12,6 +12,7 @@ namespace Host;
 public unsafe partial class HostConsole
 {
     private static TextWriter? current;
+    private static HostConsole? running;
     private static bool resolverInstalled;
     private readonly TextWriter output;
     private readonly string dataRoot;
@@ -29,7 +30,7 @@ public unsafe partial class HostConsole
     {
         if (resolverInstalled) return;
         resolverInstalled = true;
-        var library = NativeLibrary.Load(Path.Combine(AppContext.BaseDirectory, "libpumpkinhost.so"));
+        var library = NativeLibrary.Load(Path.Combine(AppContext.BaseDirectory, "libhost.so"));
         DllImportResolver resolve = (_, _, _) => library;
         NativeLibrary.SetDllImportResolver(typeof(PluginWorldInterop).Assembly, resolve);
         NativeLibrary.SetDllImportResolver(typeof(HostConsole).Assembly, resolve);
@@ -39,13 +40,21 @@ public unsafe partial class HostConsole
     private static void Print(byte* line) => current?.WriteLine(Marshal.PtrToStringUTF8((nint)line));
 
     /// <summary>
+    /// A command the plugin has the server execute runs as the console runs one.
+    /// </summary>
+    [UnmanagedCallersOnly]
+    private static void RunExecuted(int sender, byte* line) => running?.RunCommandAs(sender, Marshal.PtrToStringUTF8((nint)line)!);
+
+    /// <summary>
     /// A host in its first state, printing to this console's output, with no plugin loaded yet.
     /// </summary>
     public void Start()
     {
         InstallResolver();
         current = output;
+        running = this;
         Native.host_set_printer(&Print);
+        Native.host_set_command_runner(&RunExecuted);
         Native.host_reset();
         Native.host_set_data_folder(dataRoot);
     }
@@ -141,10 +150,11 @@ public unsafe partial class HostConsole
 /// </summary>
 internal static unsafe partial class Native
 {
-    private const string Library = "pumpkinhost";
+    private const string Library = "host";
 
     [DllImport(Library)] public static extern void host_set_printer(delegate* unmanaged<byte*, void> printer);
     [DllImport(Library)] public static extern void host_reset();
+    [DllImport(Library)] public static extern void host_set_command_runner(delegate* unmanaged<int, byte*, void> runner);
     [DllImport(Library)] public static extern void host_set_plugin_name([MarshalAs(UnmanagedType.LPUTF8Str)] string name);
     [DllImport(Library)] public static extern void host_set_data_folder([MarshalAs(UnmanagedType.LPUTF8Str)] string folder);
     [DllImport(Library)] public static extern int host_new_context();

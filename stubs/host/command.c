@@ -221,13 +221,17 @@ static int sender_new(int kind, int level) {
 
 static sender_t *sender_get(int handle) { return table_get(&sender_table, handle) >= 0 ? &senders[handle] : NULL; }
 
-/* The host program makes a sender for each command it runs; a player starts at level 0 and at
- * the origin of the world it is in, the console has level 4 and no position. */
+/* The host program makes a sender for each command it runs; a player's has the player's
+ * permission level and position, the console has level 4 and no position. */
 API int host_console_sender(void) { return sender_new(SENDER_CONSOLE, 4); }
 
 API int host_player_sender(int player) {
-    int h = sender_new(SENDER_PLAYER, 0);
-    if (h) { senders[h].player = player; senders[h].has_position = 1; }
+    int h = sender_new(SENDER_PLAYER, players[player].permission_level);
+    if (h) {
+        senders[h].player = player;
+        senders[h].has_position = 1;
+        memcpy(senders[h].position, entities[entity_of_player(player)].pos, sizeof senders[h].position);
+    }
     return h;
 }
 
@@ -267,7 +271,7 @@ void sender_get_type(int sender, sender_type_t *ret) {
     if (!s) return;
     ret->tag = (uint8_t)s->kind;
     if (s->kind == SENDER_PLAYER) ret->handle0 = table_add(&player_table, s->player);
-    if (s->kind == SENDER_COMMAND_BLOCK) { ret->handle0 = s->block_entity; ret->handle1 = table_add(&world_table, s->world); }
+    if (s->kind == SENDER_COMMAND_BLOCK) { ret->handle0 = host_command_block_handle(s->block_entity); ret->handle1 = table_add(&world_table, s->world); }
 }
 
 void sender_send_message(int sender, int text) IMPORT("[method]command-sender.send-message");

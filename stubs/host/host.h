@@ -97,7 +97,7 @@ typedef struct {
     const char *hover; int hover_text;          /* show_text/show_entity name: index, -1 none */
     char *hover_item, *hover_type, *hover_id;
 } text_t;
-extern text_t texts[MAX_OBJECTS * 4];
+extern text_t *texts;
 extern int text_count;
 extern table_t text_table;
 int text_new(const char *plain);
@@ -108,6 +108,10 @@ extern table_t server_table;
 
 /* Permissions and entities, as the commands part reaches them. */
 int player_has_permission(int player, const char *node);
+int host_console_sender(void);
+int host_player_sender(int player);
+void sender_drop(int handle) IMPORT("[resource-drop]command-sender");
+int host_command_block_handle(int handle);  /* a new handle to the same command block */
 int host_player_entity(int player);       /* a new entity handle for the player's entity */
 
 #endif

@@ -34,11 +34,13 @@ int host_context_held(int handle);
 /* result<_, string>: the tag byte, then the error message at pointer alignment. */
 typedef struct { uint8_t is_err; str_t err; } unit_result_t;
 
-/* Each child is its node (pointer, length) and a one-byte value, 2 * sizeof(void *) bytes. */
+/* Each child is its node (a string) and a one-byte value. */
+typedef struct { str_t node; uint8_t value; } child_t;
+
 void context_register_permission(int ctx, const char *node, int node_len, const char *desc, int desc_len,
-    int deflt, int op_level, const uint8_t *children, int child_count, unit_result_t *ret) IMPORT("[method]context.register-permission");
+    int deflt, int op_level, const child_t *children, int child_count, unit_result_t *ret) IMPORT("[method]context.register-permission");
 void context_register_permission(int ctx, const char *node, int node_len, const char *desc, int desc_len,
-    int deflt, int op_level, const uint8_t *children, int child_count, unit_result_t *ret) {
+    int deflt, int op_level, const child_t *children, int child_count, unit_result_t *ret) {
     memset(ret, 0, sizeof *ret);
     if (!host_context_held(ctx) || permission_count == MAX_REG) return;
     char *name = copy_in(node, node_len);
@@ -57,9 +59,8 @@ void context_register_permission(int ctx, const char *node, int node_len, const 
     p->op_level = op_level;
     p->child_count = child_count < MAX_CHILDREN ? child_count : MAX_CHILDREN;
     for (int c = 0; c < p->child_count; c++) {
-        const uint8_t *child = children + c * 2 * sizeof(void *);
-        p->children[c] = copy_in(*(char **)child, *(int32_t *)(child + sizeof(void *)));
-        p->child_values[c] = child[sizeof(void *) + 4];
+        p->children[c] = copy_in(children[c].node.ptr, children[c].node.len);
+        p->child_values[c] = children[c].value;
     }
 }
 

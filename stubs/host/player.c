@@ -276,15 +276,13 @@ void player_ban_ip(int handle, int has_reason, int reason) {
 }
 
 /* option<item-stack>: the flag, then the key and the count at pointer alignment. */
-typedef struct { uint8_t some; char *key; int32_t len; uint8_t count; } item_result_t;
+typedef struct { uint8_t some; str_t key; uint8_t count; } item_result_t;
 
 static void item_out(player_t *pl, int slot, item_result_t *ret) {
     memset(ret, 0, sizeof *ret);
     if (!pl || slot >= 41 || pl->inventory[slot].count == 0) return;
-    str_t key = copy_out(pl->inventory[slot].key);
     ret->some = 1;
-    ret->key = key.ptr;
-    ret->len = key.len;
+    ret->key = copy_out(pl->inventory[slot].key);
     ret->count = (uint8_t)pl->inventory[slot].count;
 }
 

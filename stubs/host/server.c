@@ -131,16 +131,22 @@ void server_broadcast(int handle, const char *msg, int len) {
     host_print("[broadcast] %.*s", len, msg);
 }
 
+/* The host program runs a command line as a sender, as its console does. */
+static void (*command_runner)(int sender, const char *line);
+API void host_set_command_runner(void (*runner)(int, const char *)) { command_runner = runner; }
+
 /* The sender is a variant: tag 0 the console, tag 1 a player with its handle. */
 void server_execute_command(int handle, const char *cmd, int len, int tag, int player) IMPORT("[method]server.execute-command");
 void server_execute_command(int handle, const char *cmd, int len, int tag, int player) {
     table_get(&server_table, handle);
-    if (tag == 0) {
-        host_print("[server] console executed: %.*s", len, cmd);
-        return;
-    }
-    int p = table_get(&player_table, player);
-    if (p >= 0) host_print("[server] %s executed: %.*s", players[p].name, len, cmd);
+    int p = tag == 0 ? -1 : table_get(&player_table, player);
+    if (tag != 0 && p < 0) return;
+    char *line = copy_in(cmd, len);
+    host_print("[server] %s executed: %s", p < 0 ? "console" : players[p].name, line);
+    int sender = p < 0 ? host_console_sender() : host_player_sender(p);
+    if (command_runner) command_runner(sender, line);
+    sender_drop(sender);
+    free(line);
 }
 
 void server_broadcast_tab_list_header_footer(int handle, int header, int footer) IMPORT("[method]server.broadcast-tab-list-header-footer");

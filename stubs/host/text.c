@@ -3,8 +3,9 @@
 #include "host.h"
 #include <stdio.h>
 
-text_t texts[MAX_OBJECTS * 4];
+text_t *texts;
 int text_count;
+static int text_capacity;
 table_t text_table = { "text-component" };
 
 ON_RESET(text_reset)
@@ -19,7 +20,12 @@ static void text_reset(void) {
     text_table.name = "text-component";
 }
 
+/* The table grows as texts are made, so a text_t pointer is not kept across this call. */
 int text_new(const char *plain) {
+    if (text_count == text_capacity) {
+        text_capacity = text_capacity ? text_capacity * 2 : 256;
+        texts = realloc(texts, text_capacity * sizeof *texts);
+    }
     int i = text_count++;
     memset(&texts[i], 0, sizeof texts[i]);
     texts[i].text = strdup(plain);
@@ -106,11 +112,11 @@ void text_component_add_child(int handle, int child) {
 /* add-text adds a plain text child. */
 void text_component_add_text(int handle, const char *ptr, int len) IMPORT("[method]text-component.add-text");
 void text_component_add_text(int handle, const char *ptr, int len) {
-    text_t *t = text_at(handle);
-    if (!t || t->child_count == 32) return;
+    if (!text_at(handle) || text_at(handle)->child_count == 32) return;
     char *plain = copy_in(ptr, len);
     int c = text_new(plain);
     free(plain);
+    text_t *t = text_at(handle);
     t->children[t->child_count++] = c;
 }
 

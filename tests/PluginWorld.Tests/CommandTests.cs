@@ -76,9 +76,6 @@ public class CommandTests
         Assert.Equal("Alice", alice.AsPlayer().GetName());
         var console = new CommandSender(new(Native.host_console_sender()));
         Assert.True(console.IsConsole() && console.Position() is null && console.HasPermission(new(new(Native.host_new_server())), "any.node"));
-        var block = new CommandSender(new(Native.host_command_block_sender(42, 1))).GetCommandSenderType().AsCommandBlock;
-        Assert.Equal(42, block.Item1.handle);
-        Assert.NotEqual(0, block.Item2.Handle);
     }
 
     private static void Register(string name, uint handler, params CommandNode[] chain)

@@ -1,3 +1,5 @@
+using PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0;
+
 namespace PluginWorld.Tests;
 
 public class LoadTests
@@ -22,5 +24,14 @@ public class LoadTests
         var output = HostRun.RunIn(file, "tick 1", "stop");
         Assert.Contains("on-load failed: plugin error", output);
         Assert.Contains("greeter unloaded", output);
+    }
+
+    [Fact]
+    public void LogLinesCarryTheirLevelAndTracingEventsTheirBytes()
+    {
+        var output = HostRun.Start();
+        ILoggingImports.Log(ILoggingImports.Level.WARN, "low on disk");
+        ILoggingImports.LogTracing(System.Text.Encoding.UTF8.GetBytes("span entered"));
+        Assert.Equal(["[WARN] [] low on disk", "[TRACE] [] span entered"], output.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries));
     }
 }

@@ -28,12 +28,13 @@ public class ServerTests
     public void ExecuteCommandRunsAsTheConsoleOrAsThePlayerGiven()
     {
         var output = HostRun.Start();
+        PluginWorldExportsImpl.OnLoad(new IContextImports.Context(new(Native.host_new_context())));
         using var alice = new IPlayerImports.Player(new(Native.host_player_handle(Native.host_join("Alice"))));
         using var server = new IServerImports.Server(new(Native.host_new_server()));
 
-        server.ExecuteCommand("time set day", IServerImports.CommandSender.Console());
+        server.ExecuteCommand("greet Carol", IServerImports.CommandSender.Console());
         server.ExecuteCommand("greet Bob", IServerImports.CommandSender.Player(alice));
-        Assert.Contains("[server] console executed: time set day", output.ToString());
-        Assert.Contains("[server] Alice executed: greet Bob", output.ToString());
+        Assert.Contains("[server] console executed: greet Carol\nconsole got: Hello, Carol!\nresult: 1", output.ToString().ReplaceLineEndings("\n"));
+        Assert.Contains("[server] Alice executed: greet Bob\nAlice got: Hello, Bob!\nresult: 1", output.ToString().ReplaceLineEndings("\n"));
     }
 }

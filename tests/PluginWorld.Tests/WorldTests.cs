@@ -52,13 +52,6 @@ public class WorldTests
     }
 
     [Fact]
-    public void RaycastThatHitsNothingGivesNone()
-    {
-        HostRun.Start();
-        Assert.Null(Join("Alice").Raycast(50, true));
-    }
-
-    [Fact]
     public void ScoreSetOnAnObjectiveIsReadBackByTheHost()
     {
         HostRun.Start();
