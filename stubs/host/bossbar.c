@@ -8,30 +8,32 @@ typedef struct {
     uint8_t darken_sky, dragon_bar, create_fog;
     int players[MAX_OBJECTS];       /* player indices */
     int player_count;
+    int used;                       /* 0: the place is free for a new bar */
 } bossbar_t;
 
 static bossbar_t bars[64];
-static int bar_count;
 static table_t bar_table = { "boss-bar" };
 
 ON_RESET(bossbar_reset)
 static void bossbar_reset(void) {
-    bar_count = 0;
+    memset(bars, 0, sizeof bars);
     memset(&bar_table, 0, sizeof bar_table);
     bar_table.name = "boss-bar";
 }
 
 int bossbar_new(int title, int color, int division) IMPORT("[constructor]boss-bar");
 int bossbar_new(int title, int color, int division) {
-    int text = table_get(&text_table, title);
-    if (text < 0 || bar_count == 64) return 0;
-    bossbar_t *b = &bars[bar_count];
+    int text = table_get(&text_table, title), i = 0;
+    while (i < 64 && bars[i].used) i++;
+    if (text < 0 || i == 64) return 0;
+    bossbar_t *b = &bars[i];
     memset(b, 0, sizeof *b);
+    b->used = 1;
     b->title = text;
     b->health = 1.0f;
     b->color = color;
     b->division = division;
-    return table_add(&bar_table, bar_count++);
+    return table_add(&bar_table, i);
 }
 
 static bossbar_t *bar(int handle) {
@@ -147,4 +149,8 @@ void bossbar_remove_all(int handle) {
 }
 
 void bossbar_drop(int handle) IMPORT("[resource-drop]boss-bar");
-void bossbar_drop(int handle) { table_drop(&bar_table, handle); }
+void bossbar_drop(int handle) {
+    bossbar_t *b = bar(handle);
+    if (b) b->used = 0;
+    table_drop(&bar_table, handle);
+}

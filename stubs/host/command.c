@@ -235,10 +235,19 @@ API int host_player_sender(int player) {
     return h;
 }
 
-/* A command block's sender: its command-block-entity handle and the index of its world. */
+/* A command block's sender: its command-block-entity handle, the index of its world, and its
+ * block's position. */
 API int host_command_block_sender(int command_block_entity_handle, int world) {
     int h = sender_new(SENDER_COMMAND_BLOCK, 2);
-    if (h) { senders[h].block_entity = command_block_entity_handle; senders[h].world = world; }
+    if (h) {
+        senders[h].block_entity = command_block_entity_handle;
+        senders[h].world = world;
+        int block = command_block_get_block_entity(command_block_entity_handle), pos[3];
+        block_entity_get_position(block, pos);
+        block_entity_drop(block);
+        senders[h].has_position = 1;
+        for (int i = 0; i < 3; i++) senders[h].position[i] = pos[i];
+    }
     return h;
 }
 
@@ -634,15 +643,17 @@ API int host_command_parse(int sender, const char *line, uint32_t *handler, char
     int args = table_add(&args_table, 0);
     if (!args) { snprintf(error, size, "host: out of consumed-args handles"); return 0; }
     args_t *set = arg_sets[args] = calloc(1, sizeof *set);
-    int executor = nodes[node].has_executor ? node : -1;
     for (;;) {
         while (*p == ' ') p++;
         if (!*p) break;
         int next = -1, failed = -1;
+        /* A literal that matches the word is taken before any argument sibling. */
+        for (int pass = 0; pass < 2 && next < 0; pass++)
         for (int c = 0; c < nodes[node].child_count && next < 0; c++) {
             node_t *child = &nodes[nodes[node].children[c]];
             const char *q = p;
             arg_t value;
+            if ((child->kind == NODE_LITERAL) != (pass == 0)) continue;
             if (child->kind == NODE_LITERAL) {
                 read_word(&q, word, sizeof word);
                 if (strcmp(word, child->name) == 0) { next = nodes[node].children[c]; p = q; }
@@ -664,14 +675,13 @@ API int host_command_parse(int sender, const char *line, uint32_t *handler, char
             return 0;
         }
         node = next;
-        if (nodes[node].has_executor) executor = node;
     }
-    if (executor < 0) {
+    if (!nodes[node].has_executor) {
         if (nodes[node].child_count) snprintf(error, size, "missing argument: %s", nodes[nodes[node].children[0]].name);
         else snprintf(error, size, "incomplete command: /%s", line);
         consumed_args_drop(args);
         return 0;
     }
-    *handler = nodes[executor].executor;
+    *handler = nodes[node].executor;
     return args;
 }

@@ -9,17 +9,17 @@ typedef struct {
     int type, title, size;          /* title: text index */
     slot_t slots[MAX_SLOTS];
     int allow_grab, allow_put;
+    int used;                       /* 0: the place is free for a new gui */
 } gui_t;
 
 static gui_t guis[256];
-static int gui_count;
 static table_t gui_table = { "gui" };
 
 ON_RESET(gui_reset)
 static void gui_reset(void) {
-    for (int g = 0; g < gui_count; g++)
+    for (int g = 0; g < 256; g++)
         for (int s = 0; s < guis[g].size; s++) free(guis[g].slots[s].key);
-    gui_count = 0;
+    memset(guis, 0, sizeof guis);
     memset(&gui_table, 0, sizeof gui_table);
     gui_table.name = "gui";
 }
@@ -33,15 +33,17 @@ static const int type_slots[] = {
 
 int gui_new(int type, int title) IMPORT("[constructor]gui");
 int gui_new(int type, int title) {
-    int text = table_get(&text_table, title);
-    if (text < 0 || type < 0 || type >= (int)(sizeof type_slots / sizeof *type_slots) || gui_count == 256) return 0;
-    gui_t *g = &guis[gui_count];
+    int text = table_get(&text_table, title), i = 0;
+    while (i < 256 && guis[i].used) i++;
+    if (text < 0 || type < 0 || type >= (int)(sizeof type_slots / sizeof *type_slots) || i == 256) return 0;
+    gui_t *g = &guis[i];
     memset(g, 0, sizeof *g);
+    g->used = 1;
     g->type = type;
     g->title = text;
     g->size = type_slots[type];
     g->allow_grab = g->allow_put = 1;
-    return table_add(&gui_table, gui_count++);
+    return table_add(&gui_table, i);
 }
 
 static gui_t *gui(int handle) {
@@ -134,7 +136,11 @@ int gui_get_allow_put_items(int handle) {
 }
 
 void gui_drop(int handle) IMPORT("[resource-drop]gui");
-void gui_drop(int handle) { table_drop(&gui_table, handle); }
+void gui_drop(int handle) {
+    gui_t *g = gui(handle);
+    if (g) { gui_clear_items(handle); g->used = 0; }
+    table_drop(&gui_table, handle);
+}
 
 void player_open_gui(int player, int handle) IMPORT("[method]player.open-gui");
 void player_open_gui(int player, int handle) {

@@ -87,8 +87,8 @@ int entity_of_player(int player);         /* index of the player's entity, made 
 /* A text (or a translation key with its arguments), its children, style, click and hover; texts
  * are referred to by index. Styles are -1 while unset; color_kind 0 none, 1 named, 2 rgb. */
 typedef struct {
-    char *text; int children[32]; int child_count;
-    char *translate; int with[16]; int with_count;
+    char *text; int *children; int child_count;    /* children and arguments grow as added */
+    char *translate; int *with; int with_count;
     int color_kind, color;
     signed char bold, italic, underlined, strikethrough, obfuscated;
     char *insertion, *font;
@@ -112,6 +112,9 @@ int host_console_sender(void);
 int host_player_sender(int player);
 void sender_drop(int handle) IMPORT("[resource-drop]command-sender");
 int host_command_block_handle(int handle);  /* a new handle to the same command block */
+int command_block_get_block_entity(int handle) IMPORT("[method]command-block-entity.get-block-entity");
+void block_entity_get_position(int handle, int32_t *ret) IMPORT("[method]block-entity.get-position");
+void block_entity_drop(int handle) IMPORT("[resource-drop]block-entity");
 int host_player_entity(int player);       /* a new entity handle for the player's entity */
 
 #endif

@@ -13,7 +13,7 @@ static void text_reset(void) {
     for (int i = 0; i < text_count; i++) {
         text_t *t = &texts[i];
         free(t->text); free(t->translate); free(t->insertion); free(t->font); free(t->click_value);
-        free(t->hover_item); free(t->hover_type); free(t->hover_id);
+        free(t->hover_item); free(t->hover_type); free(t->hover_id); free(t->children); free(t->with);
     }
     text_count = 0;
     memset(&text_table, 0, sizeof text_table);
@@ -72,9 +72,12 @@ int text_component_text(const char *ptr, int len) {
 
 void text_component_get_text(int handle, str_t *ret) IMPORT("[method]text-component.get-text");
 void text_component_get_text(int handle, str_t *ret) {
-    char buf[4096];
-    host_text_plain(handle, buf, sizeof buf);
-    *ret = copy_out(buf);
+    int size = 4096;
+    char *buf = malloc(size);
+    for (host_text_plain(handle, buf, size); (int)strlen(buf) == size - 1; host_text_plain(handle, buf, size))
+        buf = realloc(buf, size *= 2);
+    ret->ptr = buf;
+    ret->len = (int32_t)strlen(buf);
 }
 
 void text_drop(int handle) IMPORT("[resource-drop]text-component");
@@ -95,29 +98,34 @@ int text_component_translate(const char *key, int key_len, const int *with, int 
 int text_component_translate(const char *key, int key_len, const int *with, int with_count) {
     int text = text_new("");
     set_str(&texts[text].translate, key, key_len);
-    for (int w = 0; w < with_count && texts[text].with_count < 16; w++) {
+    texts[text].with = malloc((with_count ? with_count : 1) * sizeof(int));
+    for (int w = 0; w < with_count; w++) {
         int arg = table_get(&text_table, with[w]);
         if (arg >= 0) texts[text].with[texts[text].with_count++] = arg;
     }
     return table_add(&text_table, text);
 }
 
+static void add_child(text_t *t, int c) {
+    t->children = realloc(t->children, (t->child_count + 1) * sizeof(int));
+    t->children[t->child_count++] = c;
+}
+
 void text_component_add_child(int handle, int child) IMPORT("[method]text-component.add-child");
 void text_component_add_child(int handle, int child) {
     text_t *t = text_at(handle);
     int c = table_get(&text_table, child);
-    if (t && c >= 0 && t->child_count < 32) t->children[t->child_count++] = c;
+    if (t && c >= 0) add_child(t, c);
 }
 
 /* add-text adds a plain text child. */
 void text_component_add_text(int handle, const char *ptr, int len) IMPORT("[method]text-component.add-text");
 void text_component_add_text(int handle, const char *ptr, int len) {
-    if (!text_at(handle) || text_at(handle)->child_count == 32) return;
+    if (!text_at(handle)) return;
     char *plain = copy_in(ptr, len);
     int c = text_new(plain);
     free(plain);
-    text_t *t = text_at(handle);
-    t->children[t->child_count++] = c;
+    add_child(text_at(handle), c);
 }
 
 void text_component_color_named(int handle, int color) IMPORT("[method]text-component.color-named");
