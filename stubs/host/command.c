@@ -626,8 +626,8 @@ static int parse_arg(node_t *n, const char **p, sender_t *s, arg_t *out) {
 }
 
 /* Finds the registered command named by the line's first word, walks its tree consuming the
- * words (a literal child by its name, else an argument child that parses), and picks the deepest
- * node on the way with an execute handler. Gives a consumed-args handle and the handler id, or 0
+ * words (a literal child by its name, else an argument child that parses), and runs the execute
+ * handler of the node where the line ends. Gives a consumed-args handle and the handler id, or 0
  * and the one line to print. */
 API int host_command_parse(int sender, const char *line, uint32_t *handler, char *error, int size) {
     char word[1024];
