@@ -873,10 +873,11 @@ namespace PluginWorld
     public static unsafe void* AlignStackPtr(void* stackAddress, uint alignment)
     {
       var stackPointer = ((nint)stackAddress);
-      // The address is moved down by a full alignment and then masked to a multiple of it, so the
-      // result is always below the input. For example, address 100 with alignment 8 gives 92 & ~7
-      // = 88. The alignment must be a power of two for the mask to work.
-      return (void*)((stackPointer - ((nint)alignment)) & (~((nint)(alignment - 1))));
+      // The address is moved up by one less than the alignment and then masked to a multiple of it,
+      // so the result is the first aligned address at or above the input. For example, address 100
+      // with alignment 8 gives 107 & ~7 = 104. The alignment must be a power of two for the mask to
+      // work.
+      return (void*)((stackPointer + ((nint)(alignment - 1))) & (~((nint)(alignment - 1))));
     }
   }
 }

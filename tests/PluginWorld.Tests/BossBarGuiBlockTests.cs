@@ -54,6 +54,10 @@ public class BossBarGuiBlockTests
         Assert.Contains("Alice opened gui \"Shop\" (27 slots)", output.ToString());
         gui.ClearItems();
         Assert.Null(gui.GetItem(26));
+        var handle = gui.Handle;
+        gui.Dispose();
+        using var again = new IGuiImports.Gui(IGuiImports.GuiType.HOPPER, Text("Bin"));
+        Assert.Equal(handle, again.Handle);
     }
 
     [Fact]

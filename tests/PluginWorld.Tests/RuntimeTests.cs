@@ -23,4 +23,14 @@ public class RuntimeTests
         WitExceptionStore.FreeOrOwnException(first);
         WitExceptionStore.MarkExceptionAsForeign(second);
     }
+
+    [Fact]
+    public unsafe void AlignedPointerStaysInsideItsBuffer()
+    {
+        var area = stackalloc byte[16];
+        var aligned = (byte*) PluginWorld.MemoryHelper.AlignStackPtr(area + 1, 8);
+        Assert.True(aligned >= area + 1 && aligned < area + 9);
+        Assert.Equal(0, (nint) aligned % 8);
+        Assert.Equal((nint) aligned, (nint) PluginWorld.MemoryHelper.AlignStackPtr(aligned, 8));
+    }
 }
