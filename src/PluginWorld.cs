@@ -810,7 +810,7 @@ public class WitException : Exception
     /// <summary>
     /// Takes the pending exception, if any, so that it is reported once.
     /// </summary>
-    public static WitException? ThrowIfException()
+    public static WitException? TakePending()
     {
       var exception = pending;
       pending = null;
@@ -1213,18 +1213,16 @@ namespace PluginWorld.Exports
           PluginWorld.PluginWorldExportsImpl.OnLoad(context);
           variantValue = 0;
         } catch(System.Exception e) {
-          WitException exn = new WitException($"{e.ToString()}", 0);
-          var exn_ptr = WitExceptionStore.AddException(exn);
-          variantValue = ((int) exn_ptr);
+          WitException exn = new WitException(e.ToString(), 0);
+          variantValue = WitExceptionStore.AddException(exn);
         } finally {
         }
-        result0[0] = (int) variantValue;
+        result0[0] = variantValue;
         // The context handle is dropped after OnLoad returns or throws. Code in OnLoad must not
         // keep the context for use after the call.
-        var refCellValue = ((int) p0);
-        if (refCellValue != 0)
+        if (p0 != 0)
         {
-          PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IContextImports.Context.WasmImportDropResource(refCellValue);
+          PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IContextImports.Context.WasmImportDropResource(p0);
         }
         return ((nint)result0);
       }
@@ -1238,8 +1236,8 @@ namespace PluginWorld.Exports
         
         var flag0 = *((int*) (p0 + 0));
         if (flag0 != 0) {
-          var ptr = *((int*) (p0 + 0));
-          WitExceptionStore.FreeOrOwnException(ptr);
+          var index = *((int*) (p0 + 0));
+          WitExceptionStore.FreeOrOwnException(index);
         }
         Marshal.FreeHGlobal(p0);
       }
@@ -1258,18 +1256,16 @@ namespace PluginWorld.Exports
           PluginWorld.PluginWorldExportsImpl.OnUnload(context);
           variantValue = 0;
         } catch(System.Exception e) {
-          WitException exn = new WitException($"{e.ToString()}", 0);
-          var exn_ptr = WitExceptionStore.AddException(exn);
-          variantValue = ((int) exn_ptr);
+          WitException exn = new WitException(e.ToString(), 0);
+          variantValue = WitExceptionStore.AddException(exn);
         } finally {
         }
         // The result slot is written only after the try block, so it holds either 0 or a store
         // index, never an uninitialised value.
-        result0[0] = (int) variantValue;
-        var refCellValue = ((int) p0);
-        if (refCellValue != 0)
+        result0[0] = variantValue;
+        if (p0 != 0)
         {
-          PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IContextImports.Context.WasmImportDropResource(refCellValue);
+          PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IContextImports.Context.WasmImportDropResource(p0);
         }
         return ((nint)result0);
       }
@@ -1283,8 +1279,8 @@ namespace PluginWorld.Exports
         
         var flag0 = *((int*) (p0 + 0));
         if (flag0 != 0) {
-          var ptr = *((int*) (p0 + 0));
-          WitExceptionStore.FreeOrOwnException(ptr);
+          var index = *((int*) (p0 + 0));
+          WitExceptionStore.FreeOrOwnException(index);
         }
         Marshal.FreeHGlobal(p0);
       }
@@ -1312,40 +1308,38 @@ namespace PluginWorld.Exports
         }
         try {
           
-          int variantValue2 = 0;
-          WitException? exn = WitExceptionStore.ThrowIfException();
+          int variantValue = 0;
+          WitException? exn = WitExceptionStore.TakePending();
           if (exn is not null) {
-            variantValue2 = 1;
+            variantValue = 1;
             int temp;
             if (exn is WitException<PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IHandleErrorImports.HandlerError<string>> typed) {
               // The case number goes in the second byte. For example, case 1 gives 1 << 8 = 256,
               // and OR-ing in the error flag gives 257, which is bytes 01 01 in little-endian
               // order.
               temp = 0 << 8;
-              var payload3 = typed.TypedValue.AsValue;
+              var message = typed.TypedValue.AsValue;
               // For a string error, offset 8 holds the exported buffer pointer, followed by its
               // byte length.
-              *(nint*)(result0 + 2) = SharedLowering.ExportSpan(payload3, false);
-              *(int*)((byte*)(result0 + 2) + sizeof(nint)) = System.Text.Encoding.UTF8.GetByteCount(payload3);
-            } else if (exn is WitException<PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IHandleErrorImports.HandlerError<PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IHandleErrorImports.HandlerInvocationError>> typed4) {
+              *(nint*)(result0 + 2) = SharedLowering.ExportSpan(message, false);
+              *(int*)((byte*)(result0 + 2) + sizeof(nint)) = System.Text.Encoding.UTF8.GetByteCount(message);
+            } else if (exn is WitException<PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IHandleErrorImports.HandlerError<PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IHandleErrorImports.HandlerInvocationError>> invocationError) {
               temp = 1 << 8;
-              int innerPayload = ((int) (typed4.TypedValue.AsValue));
-              result0[2] = (int) (innerPayload);
+              result0[2] = (int) invocationError.TypedValue.AsValue;
             } else {
-              // An exception of unknown type is turned into a plain WitException that carries its
-              // text, so that case 2 can store it.
-              if (exn is WitException<object?> unknownTypedException5) {
-                exn = new WitException($"{(unknownTypedException5.TypedValue?.ToString())}"
-          );
+              // A WitException<object?> is turned into a plain WitException that carries its text;
+              // any other is stored as it is, as case 2.
+              if (exn is WitException<object?> untyped) {
+                exn = new WitException($"{untyped.TypedValue?.ToString()}");
               }
               temp = 2 << 8;
               var exnStoreIndex = WitExceptionStore.AddException(exn);
-              result0[2] = (int) exnStoreIndex;
+              result0[2] = exnStoreIndex;
             }
-            variantValue2 = temp | variantValue2;
+            variantValue = temp | variantValue;
           }
           
-          result0[0] = variantValue2;
+          result0[0] = variantValue;
           
           return ((nint)result0);
         } finally {
@@ -1375,8 +1369,8 @@ namespace PluginWorld.Exports
               break;
             }
             default: {
-              var ptr = *((int*) (p0 + 8));
-              WitExceptionStore.MarkExceptionAsForeign(ptr);
+              var index = *((int*) (p0 + 8));
+              WitExceptionStore.MarkExceptionAsForeign(index);
               break;
             }
           }
@@ -1394,7 +1388,7 @@ namespace PluginWorld.Exports
         // The low byte of word 0 is 1 for an error and the next byte is the error case; word 1 is
         // the result code; from offset 8 on comes the error payload.
         var result0 = (int*)Marshal.AllocHGlobal(8 + 2 * sizeof(nint));
-        // The arguments wrapper is built before the call. Of the four handles, only the server
+        // The arguments wrapper is built before the call. Of the three handles, only the server
         // handle is dropped here; the sender and the arguments are not.
         var args = new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.ICommandImports.ConsumedArgs (new PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.ICommandImports.ConsumedArgs.THandle(p3));
         int result = 0;
@@ -1403,36 +1397,33 @@ namespace PluginWorld.Exports
         } catch (System.Exception e) {
           WitExceptionStore.SetPending(e);
         }
-        var refCellValue = ((int) p2);
-        if (refCellValue != 0)
+        if (p2 != 0)
         {
-          PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IServerImports.Server.WasmImportDropResource(refCellValue);
+          PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IServerImports.Server.WasmImportDropResource(p2);
         }
-        result0[1] = (int) (result);
+        result0[1] = result;
         try {
           
           int variantValue = 0;
-          WitException? exn = WitExceptionStore.ThrowIfException();
+          WitException? exn = WitExceptionStore.TakePending();
           if (exn is not null) {
             variantValue = 1;
             int temp;
             if (exn is WitException<PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IHandleErrorImports.HandlerError<string>> typed) {
               temp = 0 << 8;
-              var payload2 = typed.TypedValue.AsValue;
-              *(nint*)(result0 + 2) = SharedLowering.ExportSpan(payload2, false);
-              *(int*)((byte*)(result0 + 2) + sizeof(nint)) = System.Text.Encoding.UTF8.GetByteCount(payload2);
-            } else if (exn is WitException<PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IHandleErrorImports.HandlerError<PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IHandleErrorImports.HandlerInvocationError>> typed3) {
+              var message = typed.TypedValue.AsValue;
+              *(nint*)(result0 + 2) = SharedLowering.ExportSpan(message, false);
+              *(int*)((byte*)(result0 + 2) + sizeof(nint)) = System.Text.Encoding.UTF8.GetByteCount(message);
+            } else if (exn is WitException<PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IHandleErrorImports.HandlerError<PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0.IHandleErrorImports.HandlerInvocationError>> invocationError) {
               temp = 1 << 8;
-              int innerPayload = ((int) (typed3.TypedValue.AsValue));
-              result0[2] = (int) (innerPayload);
+              result0[2] = (int) invocationError.TypedValue.AsValue;
             } else {
-              if (exn is WitException<object?> unknownTypedException4) {
-                exn = new WitException($"{(unknownTypedException4.TypedValue?.ToString())}"
-          );
+              if (exn is WitException<object?> untyped) {
+                exn = new WitException($"{untyped.TypedValue?.ToString()}");
               }
               temp = 2 << 8;
               var exnStoreIndex = WitExceptionStore.AddException(exn);
-              result0[2] = (int) exnStoreIndex;
+              result0[2] = exnStoreIndex;
             }
             variantValue = temp | variantValue;
           }
@@ -1463,8 +1454,8 @@ namespace PluginWorld.Exports
               break;
             }
             default: {
-              var ptr = *((int*) (p0 + 8));
-              WitExceptionStore.MarkExceptionAsForeign(ptr);
+              var index = *((int*) (p0 + 8));
+              WitExceptionStore.MarkExceptionAsForeign(index);
               break;
             }
           }

@@ -8,9 +8,9 @@ public class RuntimeTests
     public void PendingExceptionIsTakenOnceAndAPlainOneCarriesItsMessage()
     {
         WitExceptionStore.SetPending(new InvalidOperationException("boom"));
-        var taken = Assert.IsType<WitException<IHandleErrorImports.HandlerError<string>>>(WitExceptionStore.ThrowIfException());
+        var taken = Assert.IsType<WitException<IHandleErrorImports.HandlerError<string>>>(WitExceptionStore.TakePending());
         Assert.Equal("boom", taken.TypedValue.AsValue);
-        Assert.Null(WitExceptionStore.ThrowIfException());
+        Assert.Null(WitExceptionStore.TakePending());
     }
 
     [Fact]
