@@ -75,16 +75,14 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// </summary>
       public string ResourceLocation()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         unsafe
         {
           // A single InteropString on the stack receives the pointer and length from the host. The
           // bytes are copied into a managed string before the stack area goes out of scope.
-          InteropString* wasmRetUnsafe = stackalloc InteropString[1];
-          BlockEntityImportsInterop.BlockEntity.ResourceLocationWasmInterop.wasmImportResourceLocation(resource, (nint)wasmRetUnsafe);
-          var wasmRet = (InteropString*) wasmRetUnsafe;
-          var dotnetRet = System.Text.Encoding.UTF8.GetString((byte*) (*wasmRet).Base, (int) (*wasmRet).Length);
-          return dotnetRet;
+          InteropString* wasmRet = stackalloc InteropString[1];
+          BlockEntityImportsInterop.BlockEntity.ResourceLocationWasmInterop.wasmImportResourceLocation(resource, (nint)wasmRet);
+          return System.Text.Encoding.UTF8.GetString((byte*) wasmRet->Base, wasmRet->Length);
         }
       }
       
@@ -93,7 +91,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// </summary>
       public global::System.ValueTuple<int, int, int> GetPosition()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         // The host writes x, y and z as three ints into the return area.
         int* wasmRet = stackalloc int[3];
         BlockEntityImportsInterop.BlockEntity.GetPositionWasmInterop.wasmImportGetPosition(resource, (nint)wasmRet);
@@ -105,7 +103,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// </summary>
       public uint GetId()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         var wasmRet = BlockEntityImportsInterop.BlockEntity.GetIdWasmInterop.wasmImportGetId(resource);
         // The host returns the value in a signed int. The cast reinterprets the bits, so values
         // above int.MaxValue come back correctly as uint.
@@ -117,7 +115,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// </summary>
       public bool IsDirty()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         var wasmRet = BlockEntityImportsInterop.BlockEntity.IsDirtyWasmInterop.wasmImportIsDirty(resource);
         // Only the value 1 gives true; every other value returns false.
         if (wasmRet > 1) {
@@ -131,7 +129,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// </summary>
       public void ClearDirty()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         BlockEntityImportsInterop.BlockEntity.ClearDirtyWasmInterop.wasmImportClearDirty(resource);
       }
       
@@ -223,7 +221,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       }
       public BlockEntity GetBlockEntity()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         var wasmRet = BlockEntityImportsInterop.CommandBlockEntity.GetBlockEntityWasmInterop.wasmImportGetBlockEntity(resource);
         unsafe 
         {
@@ -234,19 +232,17 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       }
       public string LastOutput()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         unsafe
         {
-          InteropString* wasmRetUnsafe = stackalloc InteropString[1];
-          BlockEntityImportsInterop.CommandBlockEntity.LastOutputWasmInterop.wasmImportLastOutput(resource, (nint)wasmRetUnsafe);
-          var wasmRet = (InteropString*) wasmRetUnsafe;
-          var dotnetRet = System.Text.Encoding.UTF8.GetString((byte*) (*wasmRet).Base, (int) (*wasmRet).Length);
-          return dotnetRet;
+          InteropString* wasmRet = stackalloc InteropString[1];
+          BlockEntityImportsInterop.CommandBlockEntity.LastOutputWasmInterop.wasmImportLastOutput(resource, (nint)wasmRet);
+          return System.Text.Encoding.UTF8.GetString((byte*) wasmRet->Base, wasmRet->Length);
         }
       }
       public bool TrackOutput()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         var wasmRet = BlockEntityImportsInterop.CommandBlockEntity.TrackOutputWasmInterop.wasmImportTrackOutput(resource);
         if (wasmRet > 1) {
           _ = new InternalException($"invalid bool discriminant {wasmRet}");
@@ -255,25 +251,23 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       }
       public uint SuccessCount()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         var wasmRet = BlockEntityImportsInterop.CommandBlockEntity.SuccessCountWasmInterop.wasmImportSuccessCount(resource);
         return (uint) wasmRet;
       }
       public string Command()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         unsafe
         {
-          InteropString* wasmRetUnsafe = stackalloc InteropString[1];
-          BlockEntityImportsInterop.CommandBlockEntity.CommandWasmInterop.wasmImportCommand(resource, (nint)wasmRetUnsafe);
-          var wasmRet = (InteropString*) wasmRetUnsafe;
-          var dotnetRet = System.Text.Encoding.UTF8.GetString((byte*) (*wasmRet).Base, (int) (*wasmRet).Length);
-          return dotnetRet;
+          InteropString* wasmRet = stackalloc InteropString[1];
+          BlockEntityImportsInterop.CommandBlockEntity.CommandWasmInterop.wasmImportCommand(resource, (nint)wasmRet);
+          return System.Text.Encoding.UTF8.GetString((byte*) wasmRet->Base, wasmRet->Length);
         }
       }
       public bool Auto()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         var wasmRet = BlockEntityImportsInterop.CommandBlockEntity.AutoWasmInterop.wasmImportAuto(resource);
         if (wasmRet > 1) {
           _ = new InternalException($"invalid bool discriminant {wasmRet}");
@@ -282,7 +276,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       }
       public bool ConditionMet()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         var wasmRet = BlockEntityImportsInterop.CommandBlockEntity.ConditionMetWasmInterop.wasmImportConditionMet(resource);
         if (wasmRet > 1) {
           _ = new InternalException($"invalid bool discriminant {wasmRet}");
@@ -291,7 +285,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       }
       public bool Powered()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         var wasmRet = BlockEntityImportsInterop.CommandBlockEntity.PoweredWasmInterop.wasmImportPowered(resource);
         if (wasmRet > 1) {
           _ = new InternalException($"invalid bool discriminant {wasmRet}");
@@ -447,11 +441,11 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
         }
       }
       /// <summary>
-      /// Methods
+      /// @since = 0.1.0
       /// </summary>
       public ITextImports.TextComponent GetTitle()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         var wasmRet = BossBarImportsInterop.BossBar.GetTitleWasmInterop.wasmImportGetTitle(resource);
         unsafe 
         {
@@ -464,17 +458,16 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// </summary>
       public void SetTitle(ITextImports.TextComponent title)
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         // A null title throws NullReferenceException before any host call is made.
-        int title2 = title.Handle;
-        BossBarImportsInterop.BossBar.SetTitleWasmInterop.wasmImportSetTitle(resource, title2);
+        BossBarImportsInterop.BossBar.SetTitleWasmInterop.wasmImportSetTitle(resource, title.Handle);
       }
       /// <summary>
       /// @since = 0.1.0
       /// </summary>
       public float GetHealth()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         var wasmRet = BossBarImportsInterop.BossBar.GetHealthWasmInterop.wasmImportGetHealth(resource);
         // The float crosses the boundary as a 32-bit float, so NaN and infinities come through
         // unchanged.
@@ -485,17 +478,16 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// </summary>
       public void SetHealth(float health)
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         // The float is sent as a 32-bit float, not as a converted integer.
-        float health2 = health;
-        BossBarImportsInterop.BossBar.SetHealthWasmInterop.wasmImportSetHealth(resource, health2);
+        BossBarImportsInterop.BossBar.SetHealthWasmInterop.wasmImportSetHealth(resource, health);
       }
       /// <summary>
       /// @since = 0.1.0
       /// </summary>
       public IBossBarImports.BossBarColor GetColor()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         var wasmRet = BossBarImportsInterop.BossBar.GetColorWasmInterop.wasmImportGetColor(resource);
         // The cast does no range check, so a value outside the enum stays as a bare number.
         return (IBossBarImports.BossBarColor) wasmRet;
@@ -505,16 +497,15 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// </summary>
       public void SetColor(IBossBarImports.BossBarColor color)
       {
-        int resource = (int)this.handle;
-        int color2 = (int) color;
-        BossBarImportsInterop.BossBar.SetColorWasmInterop.wasmImportSetColor(resource, color2);
+        int resource = this.handle;
+        BossBarImportsInterop.BossBar.SetColorWasmInterop.wasmImportSetColor(resource, (int) color);
       }
       /// <summary>
       /// @since = 0.1.0
       /// </summary>
       public IBossBarImports.BossBarDivision GetDivision()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         var wasmRet = BossBarImportsInterop.BossBar.GetDivisionWasmInterop.wasmImportGetDivision(resource);
         return (IBossBarImports.BossBarDivision) wasmRet;
       }
@@ -523,40 +514,39 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// </summary>
       public void SetDivision(IBossBarImports.BossBarDivision division)
       {
-        int resource = (int)this.handle;
-        int division2 = (int) division;
-        BossBarImportsInterop.BossBar.SetDivisionWasmInterop.wasmImportSetDivision(resource, division2);
+        int resource = this.handle;
+        BossBarImportsInterop.BossBar.SetDivisionWasmInterop.wasmImportSetDivision(resource, (int) division);
       }
       /// <summary>
       /// @since = 0.1.0
       /// </summary>
       public IBossBarImports.BossBarMetadata GetMetadata()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         // One byte per flag, in the order darkenSky, dragonBar, createFog.
         byte* returnArea = stackalloc byte[3];
         BossBarImportsInterop.BossBar.GetMetadataWasmInterop.wasmImportGetMetadata(resource, (nint)returnArea);
-        int int2 = (int)(returnArea[0]);
+        int int2 = returnArea[0];
         if (int2 > 1) {
           _ = new InternalException($"invalid bool discriminant {int2}");
         }
-        int int3 = (int)(returnArea[1]);
+        int int3 = returnArea[1];
         if (int3 > 1) {
           _ = new InternalException($"invalid bool discriminant {int3}");
         }
-        int int4 = (int)(returnArea[2]);
+        int int4 = returnArea[2];
         if (int4 > 1) {
           _ = new InternalException($"invalid bool discriminant {int4}");
         }
         // A flag is true only when its byte is exactly 1.
-        return new IBossBarImports.BossBarMetadata (int2 == 1 ? true : false, int3 == 1 ? true : false, int4 == 1 ? true : false);
+        return new IBossBarImports.BossBarMetadata (int2 == 1, int3 == 1, int4 == 1);
       }
       /// <summary>
       /// @since = 0.1.0
       /// </summary>
       public void SetMetadata(IBossBarImports.BossBarMetadata metadata)
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         var (darkenSky, dragonBar, createFog) = (metadata.darkenSky, metadata.dragonBar, metadata.createFog);
         // Each bool is lowered as exactly 0 or 1.
         int int0 = darkenSky ? 1 : 0;
@@ -569,25 +559,23 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// </summary>
       public void AddPlayer(IPlayerImports.Player player)
       {
-        int resource = (int)this.handle;
-        int player2 = player.Handle;
-        BossBarImportsInterop.BossBar.AddPlayerWasmInterop.wasmImportAddPlayer(resource, player2);
+        int resource = this.handle;
+        BossBarImportsInterop.BossBar.AddPlayerWasmInterop.wasmImportAddPlayer(resource, player.Handle);
       }
       /// <summary>
       /// @since = 0.1.0
       /// </summary>
       public void RemovePlayer(IPlayerImports.Player player)
       {
-        int resource = (int)this.handle;
-        int player2 = player.Handle;
-        BossBarImportsInterop.BossBar.RemovePlayerWasmInterop.wasmImportRemovePlayer(resource, player2);
+        int resource = this.handle;
+        BossBarImportsInterop.BossBar.RemovePlayerWasmInterop.wasmImportRemovePlayer(resource, player.Handle);
       }
       /// <summary>
       /// @since = 0.1.0
       /// </summary>
       public List<IPlayerImports.Player> GetPlayers()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         // The host writes a pointer to the player handle array, then the element count as an int.
         byte* returnArea = stackalloc byte[2 * sizeof(nint)];
         BossBarImportsInterop.BossBar.GetPlayersWasmInterop.wasmImportGetPlayers(resource, (nint)returnArea);
@@ -596,14 +584,14 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
         List<IPlayerImports.Player> result0;
         unsafe {
           {
-            result0 = new List<IPlayerImports.Player>((int) len0);
-            for (int i0 = 0; i0 < (int) len0; i0++) {
+            result0 = new List<IPlayerImports.Player>(len0);
+            for (int i0 = 0; i0 < len0; i0++) {
               // Each element is one 4-byte handle.
               nint base0 = ptr0 + (i0 * 4);
-              int unsafeCast = *(int*) base0;
+              int playerHandle = *(int*) base0;
               // Each handle gets a new owned Player wrapper held by the returned list. An empty
               // array gives an empty list.
-              result0.Add(new IPlayerImports.Player(new IPlayerImports.Player.THandle(unsafeCast)));
+              result0.Add(new IPlayerImports.Player(new IPlayerImports.Player.THandle(playerHandle)));
             }
           }
         }
@@ -614,7 +602,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// </summary>
       public void RemoveAll()
       {
-        int resource = (int)this.handle;
+        int resource = this.handle;
         BossBarImportsInterop.BossBar.RemoveAllWasmInterop.wasmImportRemoveAll(resource);
       }
       
