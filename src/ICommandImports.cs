@@ -1623,7 +1623,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       
       
       public void SetSuccessCount(int count) {
-        CommandImportsInterop.CommandSender.SetSuccessCountWasmInterop.wasmImportSetSuccessCount(this.Handle, (int) (count));
+        CommandImportsInterop.CommandSender.SetSuccessCountWasmInterop.wasmImportSetSuccessCount(this.Handle, count);
         GC.KeepAlive(this);
       }
       
@@ -1725,11 +1725,10 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// </summary>
       public unsafe bool HasPermission(IServerImports.Server server, string node) {
         var utf8_node = System.Text.Encoding.UTF8.GetBytes((node));
-        fixed (byte* ptr_node = utf8_node) {var result = CommandImportsInterop.CommandSender.HasPermissionWasmInterop.wasmImportHasPermission(this.Handle, (int) server.Handle, (IntPtr) (ptr_node), utf8_node.Length);
-          var ret = result;
+        fixed (byte* ptr_node = utf8_node) {var result = CommandImportsInterop.CommandSender.HasPermissionWasmInterop.wasmImportHasPermission(this.Handle, server.Handle, (IntPtr) (ptr_node), utf8_node.Length);
           GC.KeepAlive(server);
           GC.KeepAlive(this);
-          return ret != 0;
+          return result != 0;
         }
       }
       
@@ -1915,11 +1914,11 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       
       
       /// <summary>
-      /// The child's handle is passed but not cleared, so this wrapper still owns and must still
-      /// dispose the child.
+      /// The child's handle is passed but not cleared, so the child's own wrapper still owns it and
+      /// must still be disposed.
       /// </summary>
       public void Then(ICommandImports.CommandNode node) {
-        CommandImportsInterop.CommandNode.ThenWasmInterop.wasmImportThen(this.Handle, (int) (node.Handle));
+        CommandImportsInterop.CommandNode.ThenWasmInterop.wasmImportThen(this.Handle, node.Handle);
         GC.KeepAlive(node);
         GC.KeepAlive(this);
       }
@@ -2015,7 +2014,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// Attaches a child node under the root; the child stays owned by its wrapper.
       /// </summary>
       public void Then(ICommandImports.CommandNode node) {
-        CommandImportsInterop.Command.ThenWasmInterop.wasmImportThen(this.Handle, (int) (node.Handle));
+        CommandImportsInterop.Command.ThenWasmInterop.wasmImportThen(this.Handle, node.Handle);
         GC.KeepAlive(node);
         GC.KeepAlive(this);
       }

@@ -40,7 +40,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       public void RegisterEvent(uint handlerId, IEventImports.EventType eventType, IEventImports.EventPriority eventPriority, bool blocking) {
         // Enums go through lowering helpers instead of direct casts, and blocking is sent as 1 or
         // 0.
-        ContextImportsInterop.Context.RegisterEventWasmInterop.wasmImportRegisterEvent(this.Handle, (int) (handlerId), (int) IEventImports.EventTypeInterop.LowerEventType(eventType), (int) IEventImports.EventPriorityInterop.LowerEventPriority(eventPriority), blocking ? 1 : 0);
+        ContextImportsInterop.Context.RegisterEventWasmInterop.wasmImportRegisterEvent(this.Handle, (int) (handlerId), IEventImports.EventTypeInterop.LowerEventType(eventType), IEventImports.EventPriorityInterop.LowerEventPriority(eventPriority), blocking ? 1 : 0);
         GC.KeepAlive(this);
       }
       
@@ -58,7 +58,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
       /// </summary>
       public unsafe void RegisterCommand(ICommandImports.Command command, string permission) {
         var utf8_permission = System.Text.Encoding.UTF8.GetBytes((permission));
-        fixed (byte* ptr_permission = utf8_permission) {ContextImportsInterop.Context.RegisterCommandWasmInterop.wasmImportRegisterCommand(this.Handle, (int) command.Handle, (nint) (ptr_permission), utf8_permission.Length);
+        fixed (byte* ptr_permission = utf8_permission) {ContextImportsInterop.Context.RegisterCommandWasmInterop.wasmImportRegisterCommand(this.Handle, command.Handle, (nint) (ptr_permission), utf8_permission.Length);
           // Set after the call returns so the host already holds the command before the wrapper
           // forgets it.
           command.Handle = 0;

@@ -183,11 +183,11 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
             public unsafe void ExecuteCommand(string command, IServerImports.CommandSender sender)
             {
                 // The sender goes as its tag, then its payload: the player's handle, or 0 for the console.
-                var player = sender.Tag == CommandSender.Tags.Player ? sender.AsPlayer.Handle : 0;
+                var playerHandle = sender.Tag == CommandSender.Tags.Player ? sender.AsPlayer.Handle : 0;
                 var utf8_command = System.Text.Encoding.UTF8.GetBytes(command);
                 fixed (byte* ptr_command = utf8_command)
                 {
-                    ServerImportsInterop.Server.ExecuteCommandWasmInterop.wasmImportExecuteCommand(Handle, (nint) ptr_command, utf8_command.Length, sender.Tag, player);
+                    ServerImportsInterop.Server.ExecuteCommandWasmInterop.wasmImportExecuteCommand(Handle, (nint) ptr_command, utf8_command.Length, sender.Tag, playerHandle);
                 }
                 System.GC.KeepAlive(sender);
             }
