@@ -18,8 +18,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
             public static class ClearDirtyWasmInterop
             {
                 /// <summary>
-                /// Ends the borrow of nothing; it only passes the handle, so the host does the
-                /// state change.
+                /// Takes only the handle; the host clears the dirty flag.
                 /// </summary>
                 [DllImport("pumpkin:plugin/block-entity@0.1.0", EntryPoint = "[method]block-entity.clear-dirty"), WasmImportLinkage]
                 public static extern void wasmImportClearDirty(int p0);

@@ -52,8 +52,8 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
             public static class GetMetadataWasmInterop
             {
                 /// <summary>
-                /// List and option results are too wide for a return value, so they go through the
-                /// return-area pointer.
+                /// The metadata record (three one-byte bools) is too wide for a return value, so it
+                /// goes through the return-area pointer.
                 /// </summary>
                 [DllImport("pumpkin:plugin/boss-bar@0.1.0", EntryPoint = "[method]boss-bar.get-metadata"), WasmImportLinkage]
                 public static extern void wasmImportGetMetadata(int p0, IntPtr p1);

@@ -44,8 +44,9 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
             public static class RegisterPermissionWasmInterop
             {
                 /// <summary>
-                /// Several strings and optional fields are flattened; each IntPtr and int pair is
-                /// one string, so adding a field shifts every later slot.
+                /// The record is flattened: node and description as pointer and length, the default's
+                /// tag and Op level, the children list as pointer and count, then the return area
+                /// for the result; adding a field shifts every later slot.
                 /// </summary>
                 [DllImport("pumpkin:plugin/context@0.1.0", EntryPoint = "[method]context.register-permission"), WasmImportLinkage]
                 public static extern void wasmImportRegisterPermission(int p0, IntPtr p1, int p2, IntPtr p3, int p4, int p5, int p6, IntPtr p7, int p8, IntPtr p9);

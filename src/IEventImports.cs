@@ -723,9 +723,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
 
 
         /// <summary>
-        /// This list follows the same order as Event.Tags except in one place: the
-        /// interact-unknown-entity and interact entries swap order in Tags, so the numeric values
-        /// of the two must not be converted into each other directly.
+        /// This list follows the same order as Event.Tags.
         /// </summary>
         public enum EventType
         {

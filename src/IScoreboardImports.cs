@@ -1,8 +1,8 @@
 namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
 {
     /// <summary>
-    /// Scoreboard calls refer to objectives, teams and entries by their string names; no handles
-    /// are involved.
+    /// Scoreboard calls refer to objectives, teams and entries by their string names; only the
+    /// scoreboard itself and the text components passed in are handles.
     /// </summary>
     public interface IScoreboardImports
     {

@@ -488,8 +488,7 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
             }
             
             /// <summary>
-            /// GetMinY gives the lowest build height, which together with the top block Y bounds
-            /// valid BlockPos.y values.
+            /// GetMinY gives the lowest build height, the smallest valid BlockPos.y.
             /// </summary>
             public int GetMinY()
             {

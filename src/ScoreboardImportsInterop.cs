@@ -20,9 +20,9 @@ public static class ScoreboardImportsInterop
         public static class AddPlayerToTeamWasmInterop
         {
             /// <summary>
-            /// This import takes two strings, each passed as its own pointer and length pair, with
-            /// the final int as a further lowered value. Swapping the two pairs would swap the
-            /// names without any type error.
+            /// This import takes two strings, the team name then the player name, each passed as
+            /// its own pointer and length pair. Swapping the two pairs would swap the names
+            /// without any type error.
             /// </summary>
             [System.Runtime.InteropServices.DllImport("pumpkin:plugin/scoreboard@0.1.0", EntryPoint = "[method]scoreboard.add-player-to-team"), System.Runtime.InteropServices.WasmImportLinkage]
             public static extern void wasmImportAddPlayerToTeam(int p0, nint p1, int p2, nint p3, int p4);

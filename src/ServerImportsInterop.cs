@@ -120,9 +120,8 @@ public static class ServerImportsInterop
         }
 
         /// <summary>
-        /// Takes only i32 values after the server handle. Any resource handles passed here follow
-        /// the canonical ownership rules: an owned handle moves to the host and must not be used or
-        /// dropped again by the plugin.
+        /// Takes only i32 values after the server handle: the header and footer text-component
+        /// handles. They are only borrowed: the plugin still owns and disposes them.
         /// </summary>
         public static class BroadcastTabListHeaderFooterWasmInterop
         {

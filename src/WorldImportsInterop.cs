@@ -40,8 +40,8 @@ public static class WorldImportsInterop {
         }
         public static class GetNameWasmInterop {
             /// <summary>
-            /// Returns a single int rather than writing through a pointer, unlike get-custom-name;
-            /// the caller must interpret that int itself.
+            /// Returns the name's text-component handle, which the caller owns; get-custom-name's
+            /// optional result comes through a pointer instead.
             /// </summary>
             [DllImport("pumpkin:plugin/world@0.1.0", EntryPoint = "[method]entity.get-name"), WasmImportLinkage]
             public static extern int wasmImportGetName(int p0);
@@ -177,8 +177,8 @@ public static class WorldImportsInterop {
         }
         public static class SetCustomNameWasmInterop {
             /// <summary>
-            /// Takes only one int after the handle, unlike the pointer-based getter, so the caller
-            /// has to encode the whole name argument into that single int.
+            /// Takes only one int after the handle, unlike the pointer-based getter: p1 is the new
+            /// name's text-component handle.
             /// </summary>
             [DllImport("pumpkin:plugin/world@0.1.0", EntryPoint = "[method]entity.set-custom-name"), WasmImportLinkage]
             public static extern void wasmImportSetCustomName(int p0, int p1);
@@ -254,7 +254,7 @@ public static class WorldImportsInterop {
     internal static class World {
         public static class BroadcastSystemMessageWasmInterop {
             /// <summary>
-            /// The two ints after the handle carry the message argument as lowered by the caller.
+            /// p1 is the message's text-component handle and p2 the overlay flag (0 or 1).
             /// </summary>
             [DllImport("pumpkin:plugin/world@0.1.0", EntryPoint = "[method]world.broadcast-system-message"), WasmImportLinkage]
             public static extern void wasmImportBroadcastSystemMessage(int p0, int p1, int p2);
@@ -362,8 +362,8 @@ public static class WorldImportsInterop {
         }
         public static class SetBlockStateWasmInterop {
             /// <summary>
-            /// p4 and p5 follow the three coordinates; they carry the caller's lowered arguments
-            /// for the new state.
+            /// p4 (the block state id) and p5 (the BlockFlags bits) follow the three
+            /// coordinates.
             /// </summary>
             [DllImport("pumpkin:plugin/world@0.1.0", EntryPoint = "[method]world.set-block-state"), WasmImportLinkage]
             public static extern void wasmImportSetBlockState(int p0, int p1, int p2, int p3, int p4, int p5);
