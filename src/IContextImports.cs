@@ -84,21 +84,21 @@ namespace PluginWorld.wit.Imports.pumpkin.plugin.v0_1_0
         var utf8_node = System.Text.Encoding.UTF8.GetBytes(permission.node);
         var utf8_description = System.Text.Encoding.UTF8.GetBytes(permission.description);
         var children = permission.children;
-        var childNodes = new System.Runtime.InteropServices.GCHandle[children.Count];
+        var pinnedNodes = new System.Runtime.InteropServices.GCHandle[children.Count];
         var childArea = stackalloc LoweredPermissionChild[children.Count];
         var retArea = stackalloc InteropString[2];
         try {
           for (int i = 0; i < children.Count; i++) {
             var bytes = System.Text.Encoding.UTF8.GetBytes(children[i].node);
-            childNodes[i] = System.Runtime.InteropServices.GCHandle.Alloc(bytes, System.Runtime.InteropServices.GCHandleType.Pinned);
-            childArea[i] = new LoweredPermissionChild { node = new InteropString { Base = childNodes[i].AddrOfPinnedObject(), Length = bytes.Length }, value = (byte) (children[i].value ? 1 : 0) };
+            pinnedNodes[i] = System.Runtime.InteropServices.GCHandle.Alloc(bytes, System.Runtime.InteropServices.GCHandleType.Pinned);
+            childArea[i] = new LoweredPermissionChild { node = new InteropString { Base = pinnedNodes[i].AddrOfPinnedObject(), Length = bytes.Length }, value = (byte) (children[i].value ? 1 : 0) };
           }
           var @default = permission.@default;
           fixed (byte* ptr_node = utf8_node, ptr_description = utf8_description) {
             ContextImportsInterop.Context.RegisterPermissionWasmInterop.wasmImportRegisterPermission(this.Handle, (nint) ptr_node, utf8_node.Length, (nint) ptr_description, utf8_description.Length, @default.Tag, @default.Tag == IPermissionImports.PermissionDefault.Tags.Op ? (int) @default.AsOp : 0, (nint) childArea, children.Count, (nint) retArea);
           }
         } finally {
-          foreach (var pinned in childNodes) {
+          foreach (var pinned in pinnedNodes) {
             if (pinned.IsAllocated) pinned.Free();
           }
         }
